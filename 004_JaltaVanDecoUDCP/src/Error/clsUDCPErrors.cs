@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using JaltaVan.Deco.UDCP.Logging;
+using System.Collections;
+
+namespace JaltaVan.Deco.UDCP.Error
+{
+	public static class ErrorQueue
+	{
+		/// <summary>
+		/// Only the newest 10 errors are kept; an 11th push drops the oldest.
+		/// </summary>
+		internal const int MAXERRORQUEUE = 10;
+
+		struct ErrorStruct
+		{
+			public int ErrorCode;
+			public DateTime Time;
+			public String Text;
+			public ErrorStruct(int ErrorCode, String Text)
+			{
+				this.ErrorCode = ErrorCode;
+				Time = DateTime.Now;
+				this.Text = Text;
+			}
+		}
+
+		static Queue<ErrorStruct> _ErrorQueue = new Queue<ErrorStruct>();
+		static object thisLock = new object();
+
+		public static void Push(int ErrorCode)
+		{
+			// Logged outside the lock; unknown codes get an empty text.
+			String ErrStr = ErrorRanges.GetErrorStr(ErrorCode);
+			ErrorStruct errStruct = new ErrorStruct(ErrorCode, ErrStr);
+			Log.Write(new LogEntry(1, "ERROR", "ERROR", "Code: " + ErrorCode.ToString() + ", Error: " + ErrStr));
+			lock (thisLock)
+			{
+				_ErrorQueue.Enqueue(errStruct);
+				if (_ErrorQueue.Count > MAXERRORQUEUE)
+				{
+					_ErrorQueue.Dequeue();
+				}
+			}
+		}
+
+		internal static string[] GetErrors()
+		{
+			IEnumerator ieErrorQueue;
+			String[] SA;
+			int i=0;
+
+			lock (thisLock)
+			{
+				ieErrorQueue = _ErrorQueue.GetEnumerator();
+				// Always 10 slots; those past the queued count stay null.
+				SA = new String[MAXERRORQUEUE];
+
+				while (ieErrorQueue.MoveNext())
+				{
+					// i is incremented before the text is built, so the first entry reads
+					// "Error1".
+					SA[i++] = ("Error" + i.ToString() + " = " + ((ErrorStruct)ieErrorQueue.Current).Time + ": " + ((ErrorStruct)ieErrorQueue.Current).Text);
+
+				}
+			}
+			return SA;
+		}
+
+	}
+
+	public static class ErrorRanges
+	{
+		private static ArrayList ErrorRangesList;
+		private static ErrorRange UDCPLibErrors;
+
+		static ErrorRanges()
+		{
+			// ErrorNrs and ErrorStr are parallel: a code's text sits at the same index.
+			int[] ErrorNrs ={ (int)ErrorCodes.OK, 
+					(int)ErrorCodes.InvalidCommand,
+					(int)ErrorCodes.InvalidParameterCount,
+					(int)ErrorCodes.MissingParameter,
+					(int)ErrorCodes.InvalidParameterValue, 
+					(int)ErrorCodes.AbortMessageReceived,
+					(int)ErrorCodes.CommandFileMissing,
+					(int)ErrorCodes.AbortFileMissing,
+					(int)ErrorCodes.ReplyFileMissing,
+					(int)ErrorCodes.Busy,
+					(int)ErrorCodes.ReplyParseError,
+					(int)ErrorCodes.EmptyCanisterError,
+					(int)ErrorCodes.DisabledCanisterError };
+
+			String[] ErrorStr = { "OK", 
+					"Unknown Command", 
+					"Invalid number of parameters", 
+					"Command missing", 
+					"Parameter value out of range", 
+					"Command Aborted", 
+					"CMD.DAT File expected.", 
+					"ABORT.DAT File expected.", 
+					"REPLY.DAT File expected.", 
+					"Cannot process command, Dispenser is already busy.", 
+					"Syntax Error in REPLY.DAT.", 
+					"The Canister is empty, cannot execute command.",
+					"The Canister is disabled, Cannot execute Command."};
+
+			UDCPLibErrors = new ErrorRange(ErrorNrs, ErrorStr);
+
+			ErrorRangesList = new ArrayList();
+			Add(UDCPLibErrors);
+		}
+
+		public static String GetErrorStr(int ErrorCode)
+		{
+			// Ranges are searched in Add order; the first matching code wins.
+			foreach (ErrorRange Range in ErrorRangesList)
+			{
+				for (int i = 0; i <= Range.Nr.GetUpperBound(0); i++)
+				{
+					if (ErrorCode == Range.Nr[i])
+					{
+						return Range.strErrors[i];
+					}
+				}
+			}
+			return ("");
+		}
+
+		public static void Add(ErrorRange Range)
+		{
+			ErrorRangesList.Add(Range);
+		}
+	}
+}
