@@ -132,6 +132,14 @@ namespace JaltaVan.Deco.UDCP.Manual.Common
         public static DriverVariable<int> MRDNotation = new DriverVariable<int>("MRDNotation", 0);
 
         /// <summary>
+        /// MRDNotation values; Postfix puts the count before the pump symbol
+        /// </summary>
+        public enum MRDNotationType
+        {
+            Postfix = 0
+        }
+
+        /// <summary>
         /// V0 for each pump
         /// </summary>
         public static DriverVariable<decimal> Pump1Size = new DriverVariable<decimal>("Pump1Size", 96M);
@@ -230,6 +238,26 @@ namespace JaltaVan.Deco.UDCP.Manual.Common
         /// If true show canisters in gui
         /// </summary>
         public static DriverVariable<bool> ShowCanisters = new DriverVariable<bool>("ShowCanisters", false);
+
+        /// <summary>
+        /// If true round pump counts to whole units (per pump max instructions).
+        /// </summary>
+        public static DriverVariable<bool> DrawUnitsOnly = new DriverVariable<bool>("DrawUnitsOnly", false);
+
+        /// <summary>
+        /// If true leave the pump symbol out (per pump max instructions).
+        /// </summary>
+        public static DriverVariable<bool> DisplayFullPump = new DriverVariable<bool>("DisplayFullPump", false);
+
+        /// <summary>
+        /// If true hide the pump symbols (per pump max instructions).
+        /// </summary>
+        public static DriverVariable<bool> HidePumpLetters = new DriverVariable<bool>("HidePumpLetters", false);
+
+        /// <summary>
+        /// If true mark each instruction with a counter sign (per pump max instructions).
+        /// </summary>
+        public static DriverVariable<bool> UseCounterNotation = new DriverVariable<bool>("UseCounterNotation", false);
 
         /// <summary>
         /// ShotCorrection factor for compensation of pump correction differences.

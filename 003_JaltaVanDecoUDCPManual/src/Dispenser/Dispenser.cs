@@ -105,37 +105,37 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 						switch (UDCP.Callback.CMD.Command)
 						{
 								#region CommandType.Reset
-							case CommandType.Reset:
+							case CommandType.RESET:
 								UDCP.Callback.OnReset(0);
 								break;
 								#endregion
 
 								#region CommandType.HardReset
-							case CommandType.HardReset:
+							case CommandType.HARD_RESET:
 								UDCP.Callback.OnHardReset(0);
 								break;
 								#endregion 
 
 								#region CommandType.Dispense
-							case CommandType.Dispense:
+							case CommandType.DISPENSE:
 								Dispense();
 								break;
 								#endregion
 
 								#region CommandType.Purge
-							case CommandType.Purge:
+							case CommandType.PURGE:
 								Purge();
 								break;
 								#endregion
 
 								#region CommandType.Clean
-							case CommandType.Clean:
+							case CommandType.CLEAN:
 								Clean();
 								break;
 								#endregion
 
 								#region CommandType.FillCanister_Prepare
-							case CommandType.FillCanister_Prepare:
+							case CommandType.FILLCANISTER_PREPARE:
 								FillCanister_Prepare();
 								break;
 								#endregion

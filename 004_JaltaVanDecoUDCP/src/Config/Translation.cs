@@ -83,14 +83,15 @@ namespace JaltaVan.Deco.UDCP.Config
                 else
                 {
                     // With no file present, a table holding only the "Default" language is built
-                    // and written at once, so the next start reads it back.
+                    // and written at once with its schema, so the next start reads the empty
+                    // Translations table back.
                     CreateTranslationTable();
                     SetDefaultValues();
 
                     XmlTextWriter writer = new XmlTextWriter(TranslationFile, Encoding.UTF8);
                     writer.Formatting = Formatting.Indented;
                     writer.WriteProcessingInstruction("xml", "version='1.0' encoding='UTF-8'");
-                    _dtsTranslation.WriteXml(writer, XmlWriteMode.IgnoreSchema);
+                    _dtsTranslation.WriteXml(writer, XmlWriteMode.WriteSchema);
                     writer.Close();
                 }
             }

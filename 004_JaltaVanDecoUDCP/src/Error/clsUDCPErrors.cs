@@ -77,19 +77,19 @@ namespace JaltaVan.Deco.UDCP.Error
 		static ErrorRanges()
 		{
 			// ErrorNrs and ErrorStr are parallel: a code's text sits at the same index.
-			int[] ErrorNrs ={ (int)ErrorCodes.OK, 
-					(int)ErrorCodes.InvalidCommand,
-					(int)ErrorCodes.InvalidParameterCount,
-					(int)ErrorCodes.MissingParameter,
-					(int)ErrorCodes.InvalidParameterValue, 
-					(int)ErrorCodes.AbortMessageReceived,
-					(int)ErrorCodes.CommandFileMissing,
-					(int)ErrorCodes.AbortFileMissing,
-					(int)ErrorCodes.ReplyFileMissing,
-					(int)ErrorCodes.Busy,
-					(int)ErrorCodes.ReplyParseError,
-					(int)ErrorCodes.EmptyCanisterError,
-					(int)ErrorCodes.DisabledCanisterError };
+			int[] ErrorNrs ={ (int)UDCPResult.E_OK, 
+					(int)UDCPResult.E_UNKNOWN_COMMAND,
+					(int)UDCPResult.E_INVALID_NR_OF_PARAMETERS,
+					(int)UDCPResult.E_COMMAND_MISSING,
+					(int)UDCPResult.E_PARAM_VALUE_RANGE, 
+					(int)UDCPResult.E_ABORTED,
+					(int)UDCPResult.NO_CMD_DAT,
+					(int)UDCPResult.NO_ABORT_DAT,
+					(int)UDCPResult.NO_REPLY_DAT,
+					(int)UDCPResult.DISPENSER_BUSY,
+					(int)UDCPResult.SYNTAX_ERROR_REPLY_DAT,
+					(int)UDCPResult.CANISTER_EMPTY,
+					(int)UDCPResult.CANISTER_DISABLED };
 
 			String[] ErrorStr = { "OK", 
 					"Unknown Command", 

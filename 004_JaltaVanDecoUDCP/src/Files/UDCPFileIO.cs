@@ -188,7 +188,7 @@ namespace JaltaVan.Deco.UDCP.Files
 					// both running and signalled.
 					if (BusyFlag() == true && CommandFlag() == true)
 					{
-						ErrorQueue.Push((int)ErrorCodes.Busy);
+						ErrorQueue.Push((int)UDCPResult.DISPENSER_BUSY);
 					}
 
 					break;
@@ -227,7 +227,7 @@ namespace JaltaVan.Deco.UDCP.Files
 			Culture.SetInternalCulture();
 			if (BusyFlag() == true)
 			{
-				ErrorQueue.Push((int)ErrorCodes.Busy);
+				ErrorQueue.Push((int)UDCPResult.DISPENSER_BUSY);
 			}
 			else
 			{
@@ -255,7 +255,7 @@ namespace JaltaVan.Deco.UDCP.Files
 				}
 				else
 				{
-					ErrorQueue.Push((int)ErrorCodes.CommandFileMissing);
+					ErrorQueue.Push((int)UDCPResult.NO_CMD_DAT);
 					ClearCommandFlag();
 				}
 			}
@@ -273,11 +273,11 @@ namespace JaltaVan.Deco.UDCP.Files
 				if (Success)
 					clsREPLY.Execute();
 				else
-					ErrorQueue.Push((int)ErrorCodes.ReplyParseError);
+					ErrorQueue.Push((int)UDCPResult.SYNTAX_ERROR_REPLY_DAT);
 			}
 			else
 			{
-				ErrorQueue.Push((int)ErrorCodes.ReplyFileMissing);
+				ErrorQueue.Push((int)UDCPResult.NO_REPLY_DAT);
 				ClearReplyFlag();
 			}
 		}
@@ -294,7 +294,7 @@ namespace JaltaVan.Deco.UDCP.Files
 			}
 			else
 			{
-				ErrorQueue.Push((int)ErrorCodes.AbortFileMissing);
+				ErrorQueue.Push((int)UDCPResult.NO_ABORT_DAT);
 				ClearAbortFlag();
 			}
 		}

@@ -4,6 +4,8 @@ using JaltaVan.Deco.UDCP.Logging;
 
 namespace JaltaVan.Deco.UDCP.Files
 {
+	using UDCP = JaltaVan.Deco.UDCP;
+
 	/// <summary>
 	/// Parses one command file into a single command plus its settings, then has Execute carry it
 	/// out. One instance is reused: Parse clears all state first, so the values only describe the
@@ -38,6 +40,16 @@ namespace JaltaVan.Deco.UDCP.Files
 		private int							_ShelfPosition;
 		private int							_ShelfPostposition;
 		private int							_Punch;
+		#endregion
+
+		#region === Private properties =============================================================
+		/// <summary>
+		/// The driver handed in by UDCP.SetDriver.
+		/// </summary>
+		private static UDCP.Interface.IUDCPInterface Driver
+		{
+			get { return UDCP.UDCP.Driver; }
+		}
 		#endregion
 		
 		#region === Public properties ==============================================================
@@ -664,7 +676,7 @@ _DispenseCount++;
 											// Unlike @CNX, no enabled or minimum-level check is
 											// done here; those depend on what FindColorant
 											// returns.
-											if (Success = (Canister >= 0 && Canister < UDCP.Driver.CanisterCount && Amount > 0))
+											if (Success = (Canister >= 0 && Canister < Driver.CanisterCount && Amount > 0))
 											{
 												// Create shot amount for shot counters (scale 1)
 												Dispense.Amount[Canister] += ShotsToMilliLiters(Amount);
@@ -721,7 +733,7 @@ _DispenseCount++;
 											Amount = Convert.ToDecimal(Param[i + 1]);
 											// Zero accuracy is allowed, while a dispense amount
 											// must be above zero.
-											if ((Success = ( Canister >= 0 && Canister < UDCP.Driver.CanisterCount && Amount >= 0 )))
+											if ((Success = ( Canister >= 0 && Canister < Driver.CanisterCount && Amount >= 0 )))
 											{
 												Dispense.Accuracy[Canister] = Amount;
 											}
@@ -761,7 +773,7 @@ _DispenseCount++;
 										{
 											Amount = Convert.ToDecimal(Param[i + 1]);
 											Canister = Config.ICanisters.FindColorant(Param[i], -1) - 1;
-											if ((Success = ( Canister >= 0 && Canister < UDCP.Driver.CanisterCount && Amount >= 0 )))
+											if ((Success = ( Canister >= 0 && Canister < Driver.CanisterCount && Amount >= 0 )))
 											{
 												Dispense.Accuracy[Canister] = Amount;
 											}
@@ -1151,14 +1163,14 @@ _DispenseCount++;
 				// All canisters are emptied
 				_Canister = 0;
 				Success = true;
-				for (int i = 0; i < UDCP.Driver.CanisterCount; i++)
+				for (int i = 0; i < Driver.CanisterCount; i++)
 				{
 					_Canisters[i] = Config.ICanisters.Enabled(i + 1);
 				}
 			}
 			else
 			{
-				for (int i = 0; i < UDCP.Driver.CanisterCount; i++)
+				for (int i = 0; i < Driver.CanisterCount; i++)
 				{
 					_Canisters[i] = false;
 				}
@@ -1222,21 +1234,21 @@ _DispenseCount++;
 			bool Success = true;
 			bool[] Cols;
 
-			for (int i = 0; i < UDCP.Driver.CanisterCount; i++)
+			for (int i = 0; i < Driver.CanisterCount; i++)
 			{
 				_Canisters[i] = false;
 			}
 			for (int i = 2; i <= Params && Success != false; i++)
 			{
 				_Canister = Config.ICanisters.FindColorant(pmt[i], PurgeAmount);
-				if (!(Success = _Canister >= 0 && _Canister <= UDCP.Driver.CanisterCount))
+				if (!(Success = _Canister >= 0 && _Canister <= Driver.CanisterCount))
 				{
 					Result = clsRESULT.PARAMETER_OUT_OF_RANGE;
 				}
 				else
 				{
 					Cols = Config.ICanisters.FindColorants(pmt[i], PurgeAmount);
-					for (int Can = 0; Can < UDCP.Driver.CanisterCount; Can++)
+					for (int Can = 0; Can < Driver.CanisterCount; Can++)
 					{
 						// Non-short-circuit OR so both flags are always read; the loop keeps
 						// running after a conflict, and a later canister can set Success back to

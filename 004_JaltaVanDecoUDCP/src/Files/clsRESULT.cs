@@ -19,6 +19,13 @@ namespace JaltaVan.Deco.UDCP.Files
         internal const bool FEATURES = true;
         internal const bool NO_VERSION = false;
         internal const bool VERSION = true;
+        // Result codes given by the command parser
+        internal const int SUCCESS = (int)UDCPResult.E_OK;
+        internal const int PARAMETERS_COUNT = (int)UDCPResult.E_INVALID_NR_OF_PARAMETERS;
+        internal const int NO_EXECUTABLE_ACTION_FOUND = (int)UDCPResult.E_COMMAND_MISSING;
+        internal const int PARAMETER_OUT_OF_RANGE = (int)UDCPResult.E_PARAM_VALUE_RANGE;
+        internal const int OVERDOSE = (int)UDCPResult.CANISTER_EMPTY;
+        internal const int CANISTER_NOT_ENABLED = (int)UDCPResult.CANISTER_DISABLED;
         private static int _ResultCode, _Output;
         private static bool _WriteFeatures, _WriteVersion;
         private static string[] _VersionInfo, _FeatureTexts, _ErrorTexts;
@@ -46,6 +53,22 @@ namespace JaltaVan.Deco.UDCP.Files
             _Output = (int)clsRESULT.NO_OUTPUT;
             _WriteFeatures = clsRESULT.NO_FEATURES;
             _WriteVersion = clsRESULT.NO_VERSION;
+        }
+
+        /// <summary>
+        /// Write Result.dat File with a result code only.
+        /// </summary>
+        internal static void Write(int Result)
+        {
+            Write(Result, NO_OUTPUT, NO_FEATURES, NO_VERSION);
+        }
+
+        /// <summary>
+        /// Write Result.dat File with a result code and an output value.
+        /// </summary>
+        internal static void Write(int Result, int Output)
+        {
+            Write(Result, Output, NO_FEATURES, NO_VERSION);
         }
 
         /// <summary>

@@ -45,7 +45,10 @@ namespace JaltaVan.Deco.UDCP.Interface
 		WARNING = 1,
 		ERROR = 2,
 		INFORMATION = 3,
-		CONFIRMATION = 4
+		CONFIRMATION = 4,
+		OkCancel = 5,
+		DispenseAndCancel = 6,
+		ConnectAndCancel = 7
 	}
 
 	/// <summary>
@@ -69,7 +72,8 @@ namespace JaltaVan.Deco.UDCP.Interface
 		ALL = 0x0080,
 		NOTOALL = 0x0100,
 		YESTOALL = 0x0200,
-		HELP = 0x0400
+		HELP = 0x0400,
+		OkCancel = OK | CANCEL
 	}
 
 	/// <summary>

@@ -1,6 +1,5 @@
 using System;
 
-using JaltaVan.Deco.UDCP.Callback;
 using JaltaVan.Deco.UDCP.Components;
 using JaltaVan.Deco.UDCP.Config;
 using JaltaVan.Deco.UDCP.Error;
@@ -13,6 +12,24 @@ namespace JaltaVan.Deco.UDCP.Logging
     /// </summary>
     public class LogEntry
     {
+        /// <summary>
+        /// Entry types, as log levels
+        /// </summary>
+        public static class Types
+        {
+            public const int Error = 1;
+            public const int Info = 2;
+        }
+
+        /// <summary>
+        /// Entry severities, as log levels
+        /// </summary>
+        public static class Severity
+        {
+            public const int Debug2 = 2;
+            public const int Debug3 = 3;
+        }
+
         /// <summary>
         /// Keeps track of time of the method constructor (for performance logging)
         /// </summary>

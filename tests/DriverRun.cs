@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Security;
+using System.Text;
+using System.Threading;
+
+namespace JaltaVan.Deco.UDCP.Tests
+{
+    /// <summary>
+    /// UDCP.exe started as the server starts it: a registry of its own (MONO_REGISTRY_PATH) that
+    /// records it as installed, its log, canister file and translations in a temporary folder, and
+    /// commands given through the command folder, each message answered as the server does.
+    /// </summary>
+    internal sealed class DriverRun : IDisposable
+    {
+        internal static readonly string BinDir = AppDomain.CurrentDomain.BaseDirectory;
+        internal readonly string Dir = Path.Combine(Path.GetTempPath(), "udcp-" + Guid.NewGuid().ToString("N"));
+        internal readonly string Commands, Registry;
+        internal readonly List<string> Messages = new List<string>();
+        internal Process Process;
+
+        internal DriverRun(bool Installed = true, Dictionary<string, object> Settings = null)
+        {
+            Commands = Path.Combine(Dir, "Commands");
+            Registry = Path.Combine(Dir, "registry");
+            Directory.CreateDirectory(Commands);
+            File.Copy(Path.Combine(BinDir, "Translations.xml"), Path.Combine(Dir, "Translations.xml"));
+            var Driver = new Dictionary<string, object> {
+                { "LogFile", Path.Combine(Dir, "udcpdriver.log") },
+                { "CanisterConfig", Path.Combine(Dir, "CanisterConfig.ini") },
+                { "Translations", Path.Combine(Dir, "Translations.xml") } };
+            foreach (var s in Settings ?? new Dictionary<string, object>()) Driver[s.Key] = s.Value;
+            WriteKey("udcp", Installed ? new Dictionary<string, object> {
+                { "Driver", Path.Combine(BinDir, "UDCP.exe") }, { "CommandPath", Commands },
+                { "DispenserFamily", "100" }, { "ClientUDCPVersion", "1" } } : new Dictionary<string, object>());
+            WriteKey("jaltavan/udcp - manual", Driver);
+        }
+
+        /// <summary>
+        /// Writes a key as Mono keeps it: LocalMachine/&lt;key&gt;/values.xml.
+        /// </summary>
+        internal void WriteKey(string Key, Dictionary<string, object> Values)
+        {
+            string KeyDir = Path.Combine(Registry, "LocalMachine", "software", Key);
+            Directory.CreateDirectory(KeyDir);
+            var Xml = new StringBuilder("<values>\n");
+            foreach (var v in Values)
+                Xml.AppendFormat("<value name=\"{0}\" type=\"{1}\">{2}</value>\n", v.Key, v.Value is int ? "int" : "string", SecurityElement.Escape(v.Value.ToString()));
+            File.WriteAllText(Path.Combine(KeyDir, "values.xml"), Xml.Append("</values>\n").ToString());
+        }
+
+        internal string ReadKey(string Key)
+        {
+            return File.ReadAllText(Path.Combine(Registry, "LocalMachine", "software", Key, "values.xml"));
+        }
+
+        internal static Process StartProgram(string Exe, string Registry, string Args = "")
+        {
+            var Info = new ProcessStartInfo("mono", "\"" + Path.Combine(BinDir, Exe) + "\" " + Args) { UseShellExecute = false };
+            Info.EnvironmentVariables["MONO_REGISTRY_PATH"] = Registry;
+            Info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            return Process.Start(Info);
+        }
+
+        internal void Start(string Args = "")
+        {
+            Process = StartProgram("UDCP.exe", Registry, Args);
+            WaitFor(() => File.Exists(Path.Combine(Dir, "udcpdriver.log")) && Log.Contains("LOG OPENED"));
+            Thread.Sleep(1500);
+        }
+
+        internal string Log
+        {
+            get { using (var r = new StreamReader(new FileStream(Path.Combine(Dir, "udcpdriver.log"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite))) return r.ReadToEnd(); }
+        }
+
+        internal string File_(string Name)
+        {
+            return Path.Combine(Commands, Name);
+        }
+
+        /// <summary>
+        /// Sends one command (tag lines between @RUN and @END) and returns result.dat. Each message
+        /// that needs an answer gets Answer(msg.dat): "OK", "CANCEL" or "ABORT".
+        /// </summary>
+        internal string Send(Func<string, string> Answer, params string[] Tags)
+        {
+            File.WriteAllText(File_("cmd.dat"), "@RUN\r\n" + string.Join("\r\n", Tags) + "\r\n@END\r\n");
+            File.WriteAllText(File_("cmd.sig"), "");
+            DateTime End = DateTime.Now.AddSeconds(60);
+            while (DateTime.Now < End)
+            {
+                if (File.Exists(File_("msg.sig")))
+                {
+                    Thread.Sleep(100);
+                    string Msg = File.ReadAllText(File_("msg.dat"), Encoding.Unicode);
+                    Messages.Add(Msg);
+                    File.Delete(File_("msg.sig"));
+                    if (!Msg.Contains("DlgType=-1"))
+                        Reply(Answer(Msg), Value(Msg, "Code"));
+                }
+                if (File.Exists(File_("result.sig")))
+                {
+                    Thread.Sleep(100);
+                    File.Delete(File_("result.sig"));
+                    return File.ReadAllText(File_("result.dat"));
+                }
+                Thread.Sleep(50);
+            }
+            throw new TimeoutException("No result.sig; log:\n" + Log);
+        }
+
+        internal string Send(params string[] Tags)
+        {
+            return Send(m => "OK", Tags);
+        }
+
+        internal void Reply(string Answer, string Code)
+        {
+            if (Answer == "ABORT")
+            {
+                File.WriteAllText(File_("abort.dat"), "");
+                File.WriteAllText(File_("abort.sig"), "");
+                return;
+            }
+            File.WriteAllText(File_("reply.dat"), "[Reply]\r\nCode=" + Code + "\r\nButton=" + (Answer == "OK" ? 4 : 8) + "\r\n");
+            File.WriteAllText(File_("reply.sig"), "");
+        }
+
+        /// <summary>
+        /// The value of an INI line "Name=value" (or "Name = value").
+        /// </summary>
+        internal static string Value(string Ini, string Name)
+        {
+            foreach (string Line in Ini.Split('\n'))
+                if (Line.Split('=')[0].Trim() == Name)
+                    return Line.Substring(Line.IndexOf('=') + 1).Trim();
+            return null;
+        }
+
+        internal static void WaitFor(Func<bool> Condition, int Seconds = 30)
+        {
+            DateTime End = DateTime.Now.AddSeconds(Seconds);
+            while (!Condition())
+            {
+                if (DateTime.Now > End) throw new TimeoutException();
+                Thread.Sleep(100);
+            }
+        }
+
+        public void Dispose()
+        {
+            if (Process != null && !Process.HasExited) Process.Kill();
+            if (Process != null) Process.WaitForExit(5000);
+        }
+    }
+}
