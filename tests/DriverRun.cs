@@ -21,20 +21,28 @@ namespace JaltaVan.Deco.UDCP.Tests
         internal readonly List<string> Messages = new List<string>();
         internal Process Process;
 
-        internal DriverRun(bool Installed = true, Dictionary<string, object> Settings = null)
+        /// <summary>
+        /// With a CommandFolder given, no CommandPath is recorded: the driver takes its default.
+        /// </summary>
+        internal DriverRun(bool Installed = true, Dictionary<string, object> Settings = null, string CommandFolder = null)
         {
-            Commands = Path.Combine(Dir, "Commands");
+            Commands = CommandFolder ?? Path.Combine(Dir, "Commands");
             Registry = Path.Combine(Dir, "registry");
+            Directory.CreateDirectory(Dir);
             Directory.CreateDirectory(Commands);
             File.Copy(Path.Combine(BinDir, "Translations.xml"), Path.Combine(Dir, "Translations.xml"));
-            var Driver = new Dictionary<string, object> {
+            // Message level 2 shows the can, purge and clean messages too.
+            var Driver = new Dictionary<string, object> { { "MessageLevel", 2 },
                 { "LogFile", Path.Combine(Dir, "udcpdriver.log") },
                 { "CanisterConfig", Path.Combine(Dir, "CanisterConfig.ini") },
                 { "Translations", Path.Combine(Dir, "Translations.xml") } };
             foreach (var s in Settings ?? new Dictionary<string, object>()) Driver[s.Key] = s.Value;
-            WriteKey("udcp", Installed ? new Dictionary<string, object> {
-                { "Driver", Path.Combine(BinDir, "UDCP.exe") }, { "CommandPath", Commands },
-                { "DispenserFamily", "100" }, { "ClientUDCPVersion", "1" } } : new Dictionary<string, object>());
+            var Udcp = new Dictionary<string, object>();
+            if (Installed)
+                Udcp = new Dictionary<string, object> { { "Driver", Path.Combine(BinDir, "UDCP.exe") }, { "DispenserFamily", "100" }, { "ClientUDCPVersion", "1" } };
+            if (Installed && CommandFolder == null)
+                Udcp["CommandPath"] = Commands;
+            WriteKey("udcp", Udcp);
             WriteKey("jaltavan/udcp - manual", Driver);
         }
 
@@ -137,6 +145,35 @@ namespace JaltaVan.Deco.UDCP.Tests
             foreach (string Line in Ini.Split('\n'))
                 if (Line.Split('=')[0].Trim() == Name)
                     return Line.Substring(Line.IndexOf('=') + 1).Trim();
+            return null;
+        }
+
+        /// <summary>
+        /// The last parameter of each message with the given code.
+        /// </summary>
+        internal List<string> Instructions(string Code)
+        {
+            var Found = new List<string>();
+            foreach (string Msg in Messages)
+                if (Value(Msg, "Code") == Code)
+                    Found.Add(Value(Msg, "Parm" + Value(Msg, "Count")));
+            return Found;
+        }
+
+        internal void WriteCanisters(string Lines)
+        {
+            File.WriteAllText(Path.Combine(Dir, "CanisterConfig.ini"), "[CanisterConfig]\r\n" + Lines);
+        }
+
+        /// <summary>
+        /// A running program, found by its file on the command line (Mono names the process after
+        /// the runtime).
+        /// </summary>
+        internal static Process FindProgram(string Exe)
+        {
+            foreach (Process p in Process.GetProcesses())
+                try { if (File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains(Exe)) return p; }
+                catch (IOException) { }
             return null;
         }
 

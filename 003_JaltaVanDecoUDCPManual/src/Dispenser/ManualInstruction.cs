@@ -93,9 +93,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 			string[] Pumps;
 			int i;
 
-			// The array length follows the pump count, so with fewer than three pumps an index up
-			// to 2 can fall outside it.
-			Pumps = new String[CFGManual.Pumps.Value];
+			Pumps = new String[3];
 
 			Pump = GetLocalUnit(ShotAmount);
 			if (CFGManual.ShowStrokes.Value == false)

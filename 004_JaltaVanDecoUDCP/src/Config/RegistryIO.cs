@@ -189,6 +189,11 @@ namespace JaltaVan.Deco.UDCP.Config
 		        Log.Write(new LogEntry(LogLevel.High, "REGISTRY IO", "READ KEY", "KeyName=" + KeyName + "Error:" + err.Message));
 		        return null;
 	        }
+	        finally
+	        {
+		        // Closed after each use, so other processes see the value and this one sees theirs.
+		        sk1.Close();
+	        }
         }
 
         /// <summary>
@@ -252,6 +257,11 @@ namespace JaltaVan.Deco.UDCP.Config
 	        {
 		        Log.Write(new LogEntry(LogLevel.High, "REGISTRY IO", "WRITE KEY", "KeyName=" + KeyName + "Error:" + err.Message));
 		        return false;
+	        }
+	        finally
+	        {
+		        // Closed after each use, so other processes see the value and this one sees theirs.
+		        sk1.Close();
 	        }
         }
         /// <summary>

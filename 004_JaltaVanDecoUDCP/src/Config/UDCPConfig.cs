@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -80,7 +81,7 @@ namespace JaltaVan.Deco.UDCP.Config
 			// SetDefault only writes when the key is missing, so values already in the registry
 			// are kept; an existing install is never overwritten here.
 			Driver.SetDefault(Application.ExecutablePath);
-			CommandPath.SetDefault(Application.StartupPath + @"\Commands");
+			CommandPath.SetDefault(Path.Combine(Application.StartupPath, "Commands"));
 			UDCPConfig.DispenserFamily.SetDefault(defaultDispenserFamily);
 			ClientUDCPVersion.SetDefault(defaultClientUDCPVersion);
 		}
@@ -152,7 +153,7 @@ namespace JaltaVan.Deco.UDCP.Config
                     String filename = Path.GetFileNameWithoutExtension(Server.Value);
                     // GetUpperBound(0) is -1 for an empty array, so this is true when at least one
                     // process with that name exists.
-                    bool running = Process.GetProcessesByName(filename).GetUpperBound(0) >= 0;
+                    bool running = GetProcessesByName(filename).GetUpperBound(0) >= 0;
 					if (!running)
                         Log.Write(new LogEntry(LogLevel.Low, "CONFIG", "INFO", $"Server application is not running."));
 					return running;
@@ -192,11 +193,35 @@ namespace JaltaVan.Deco.UDCP.Config
 			{
 				Process CurrentProcess = Process.GetCurrentProcess();
 				string CurrentName = CurrentProcess.ProcessName;
-				Process[] UDCPProcessList = Process.GetProcessesByName(CurrentName);
+				Process[] UDCPProcessList = GetProcessesByName(CurrentName);
 				// The current process is itself in the list, so more than one entry means another
 				// instance with the same name is running.
 				return UDCPProcessList.Length > 1;
             }
+		}
+
+		/// <summary>
+		/// Returns the processes named Name. Under Mono another process that runs a managed program
+		/// is named after the runtime, so it is also found by the program file on its command line.
+		/// </summary>
+		private static Process[] GetProcessesByName(string Name)
+		{
+			List<Process> Found = new List<Process>(Process.GetProcessesByName(Name));
+			foreach (Process Other in Process.GetProcesses())
+			{
+				try
+				{
+					string[] Args = File.ReadAllText("/proc/" + Other.Id.ToString() + "/cmdline").Split('\0');
+					string Program = Array.Find(Args, Arg => Arg.EndsWith(".exe", StringComparison.OrdinalIgnoreCase));
+					if (Other.ProcessName.StartsWith("mono") && Program != null && Path.GetFileNameWithoutExtension(Program) == Name)
+						Found.Add(Other);
+				}
+				catch (IOException)
+				{
+					// The process has ended, or this is no Linux host.
+				}
+			}
+			return Found.ToArray();
 		}
 
 		/// <summary>
