@@ -24,7 +24,7 @@ namespace JaltaVan.Deco.UDCP.Tests
         /// <summary>
         /// With a CommandFolder given, no CommandPath is recorded: the driver takes its default.
         /// </summary>
-        internal DriverRun(bool Installed = true, Dictionary<string, object> Settings = null, string CommandFolder = null)
+        internal DriverRun(bool Installed = true, Dictionary<string, object> Settings = null, string CommandFolder = null, string Server = null)
         {
             Commands = CommandFolder ?? Path.Combine(Dir, "Commands");
             Registry = Path.Combine(Dir, "registry");
@@ -42,6 +42,8 @@ namespace JaltaVan.Deco.UDCP.Tests
                 Udcp = new Dictionary<string, object> { { "Driver", Path.Combine(BinDir, "UDCP.exe") }, { "DispenserFamily", "100" }, { "ClientUDCPVersion", "1" } };
             if (Installed && CommandFolder == null)
                 Udcp["CommandPath"] = Commands;
+            // By default the test host is recorded as the server, so the driver runs while it runs.
+            Udcp["Server"] = Server ?? Process.GetCurrentProcess().ProcessName + ".exe";
             WriteKey("udcp", Udcp);
             WriteKey("jaltavan/udcp - manual", Driver);
         }

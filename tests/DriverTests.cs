@@ -202,6 +202,29 @@ namespace JaltaVan.Deco.UDCP.Tests
             }
         }
 
+        /// <summary>
+        /// The server is a copy of a small native program under a name of its own, which Mono
+        /// names after its file.
+        /// </summary>
+        [Fact]
+        public void EndsWhenTheServerHasGone()
+        {
+            string Server = Path.Combine(Path.GetTempPath(), "server" + Path.GetRandomFileName().Replace(".", ""));
+            File.Copy("/bin/sleep", Server);
+            using (var Driver = new DriverRun(Server: Server))
+            {
+                using (var Sleeper = Process.Start(Server, "600"))
+                {
+                    Driver.Start();
+                    Thread.Sleep(7000);
+                    Assert.False(Driver.Process.HasExited);
+                    Sleeper.Kill();
+                }
+                Assert.True(Driver.Process.WaitForExit(15000));
+                Assert.Contains("is not running, driver ends.", Driver.Log);
+            }
+        }
+
         [Fact]
         public void SecondStartExitsAtOnce()
         {

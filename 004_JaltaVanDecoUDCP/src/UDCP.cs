@@ -12,6 +12,10 @@ namespace JaltaVan.Deco.UDCP
 	public static class UDCP
 	{
 		private static Thread trdServerChecker;
+		/// <summary>
+		/// Time between two checks that the server still runs, in milliseconds.
+		/// </summary>
+		private const int SERVERCHECKINTERVAL = 3000;
 		internal static IUDCPInterface Driver = null;
 
 		#region "Start, Open Log, Init etc"
@@ -69,8 +73,20 @@ namespace JaltaVan.Deco.UDCP
 			trdServerChecker.Start();
 		}
 
+		/// <summary>
+		/// Checks every few seconds that the server which started the driver still runs, and ends
+		/// the driver once it does not.
+		/// </summary>
 		private static void ServerChecker()
 		{
+			do
+			{
+				Thread.Sleep(SERVERCHECKINTERVAL);
+			}
+			while (UDCPConfig.ServerRunning);
+
+			Log.Write(new LogEntry(LogLevel.High, "UDCP", "SERVER CHECK", "Server application " + UDCPConfig.Server.Value + " is not running, driver ends."));
+			Environment.Exit(0);
 		}
 		#endregion
 
