@@ -192,13 +192,41 @@ namespace JaltaVan.Deco.UDCP.Tests
             }
         }
 
+        /// <summary>
+        /// Without an install, or with /INSTALL, the driver opens the service window in install
+        /// mode and ends when it closes.
+        /// </summary>
+        [Theory]
+        [InlineData(false, "")]
+        [InlineData(true, "/INSTALL")]
+        public void InstallOpensTheServiceWindow(bool Installed, string Args)
+        {
+            using (var Driver = new DriverRun(Installed))
+            {
+                Driver.Start(Args);
+                Process Window = null;
+                DriverRun.WaitFor(() => (Window = DriverRun.FindProgram("ServiceWindow.exe")) != null);
+                Assert.Contains("Authorized\0InstallMode", File.ReadAllText("/proc/" + Window.Id + "/cmdline"));
+                Window.Kill();
+                Assert.True(Driver.Process.WaitForExit(15000));
+            }
+        }
+
         [Fact]
         public void DefaultCommandFolder()
         {
             using (var Driver = new DriverRun(CommandFolder: Path.Combine(DriverRun.BinDir, "Commands")))
             {
-                Driver.Start();
-                Assert.Equal("0", Result(Driver.Send("@EXT RESET")));
+                try
+                {
+                    Driver.Start();
+                    Assert.Equal("0", Result(Driver.Send("@EXT RESET")));
+                }
+                finally
+                {
+                    // Without it a driver with no install is installed there by default.
+                    Directory.Delete(Driver.Commands, true);
+                }
             }
         }
 

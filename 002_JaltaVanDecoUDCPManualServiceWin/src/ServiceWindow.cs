@@ -171,6 +171,9 @@ namespace JaltaVan.Deco.UDCP.Manual.ServiceWindow
             InitializeTranslationGrid();
 
             InitializeDataGrid();
+            // Bound again once the column styles are in place, so that the grid paints its rows.
+            this.CanisterGrid.DataSource = null;
+            this.CanisterGrid.DataSource = this.CanisterDataView;
 
             // The designer size and position are the defaults when nothing is stored. They are
             // read here, before Load moves the window.
