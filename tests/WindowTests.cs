@@ -2,55 +2,20 @@ using System;
 using System.Data;
 using System.IO;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
-using System.Threading;
 using System.Windows.Forms;
 using JaltaVan.Deco.UDCP.Config;
 using JaltaVan.Deco.UDCP.Manual.Common;
 using JaltaVan.Deco.UDCP.Manual.ServiceWindow;
-using Microsoft.Win32;
 using Xunit;
 
 namespace JaltaVan.Deco.UDCP.Tests
 {
     /// <summary>
-    /// The service window created as its Program.Main creates it, in this process, with the
-    /// test's registry (MONO_REGISTRY_PATH) and a canister file of its own.
+    /// The service window created as its Program.Main creates it, in this process.
     /// </summary>
-    [Collection("Window")]
+    [Collection("InProcess")]
     public class WindowTests
     {
-        private const string DriverKey = @"SOFTWARE\JaltaVan\UDCP - Manual";
-        private static readonly string Dir = Path.Combine(Path.GetTempPath(), "udcp-window-" + Guid.NewGuid().ToString("N"));
-
-        static WindowTests()
-        {
-            Directory.CreateDirectory(Dir);
-            File.Copy(Path.Combine(DriverRun.BinDir, "Translations.xml"), Path.Combine(Dir, "Translations.xml"));
-            using (RegistryKey Key = Registry.LocalMachine.CreateSubKey(DriverKey))
-            {
-                Key.SetValue("LogFile", Path.Combine(Dir, "udcpdriver.log"));
-                Key.SetValue("CanisterConfig", Path.Combine(Dir, "CanisterConfig.ini"));
-                Key.SetValue("Translations", Path.Combine(Dir, "Translations.xml"));
-            }
-            RegistryIO.Init(DriverKey);
-            UDCP.NoLog();
-            UDCPConfig.Init(CFGManual.DispenserFamily);
-        }
-
-        /// <summary>
-        /// Runs a test body on a UI thread of its own, in the internal culture as Culture.Init sets it.
-        /// </summary>
-        private static void RunUi(Action Body)
-        {
-            Exception Error = null;
-            var Ui = new Thread(() => { try { Culture.SetInternalCulture(); Body(); } catch (Exception e) { Error = e; } });
-            Ui.SetApartmentState(ApartmentState.STA);
-            Ui.Start();
-            Ui.Join();
-            if (Error != null) ExceptionDispatchInfo.Capture(Error).Throw();
-        }
-
         private static ServiceWindow Open(bool Authorized)
         {
             var Window = new ServiceWindow(Authorized);
@@ -88,7 +53,7 @@ namespace JaltaVan.Deco.UDCP.Tests
         [Fact]
         public void LoadFillsControlsAndGrid()
         {
-            RunUi(() =>
+            InProcess.RunUi(() =>
             {
                 StoreSettings();
                 using (var Window = Open(true))
@@ -122,7 +87,7 @@ namespace JaltaVan.Deco.UDCP.Tests
         [Fact]
         public void OkStoresSettingsAndCanisters()
         {
-            RunUi(() =>
+            InProcess.RunUi(() =>
             {
                 StoreSettings();
                 using (var Window = Open(true))
@@ -157,7 +122,7 @@ namespace JaltaVan.Deco.UDCP.Tests
         [Fact]
         public void CanisterCountAddsAndRemovesRows()
         {
-            RunUi(() =>
+            InProcess.RunUi(() =>
             {
                 StoreSettings();
                 using (var Window = Open(true))
@@ -176,9 +141,9 @@ namespace JaltaVan.Deco.UDCP.Tests
         [Fact]
         public void InstallDriverToANewFolder()
         {
-            RunUi(() =>
+            InProcess.RunUi(() =>
             {
-                string Folder = Path.Combine(Dir, "NewCommands");
+                string Folder = Path.Combine(InProcess.Dir, "NewCommands");
                 using (var Window = Open(true))
                 {
                     Get<TextBox>(Window, "txtFileExchangeFolder").Text = Folder;
@@ -193,7 +158,7 @@ namespace JaltaVan.Deco.UDCP.Tests
         [Fact]
         public void UnauthorizedShowsAccessDeniedOnly()
         {
-            RunUi(() =>
+            InProcess.RunUi(() =>
             {
                 using (var Window = Open(false))
                 {
@@ -207,7 +172,7 @@ namespace JaltaVan.Deco.UDCP.Tests
         [Fact]
         public void WindowPlaceIsKept()
         {
-            RunUi(() =>
+            InProcess.RunUi(() =>
             {
                 using (var Window = Open(true))
                 {
