@@ -86,7 +86,7 @@ namespace JaltaVan.Deco.UDCP.Tests
             get { using (var r = new StreamReader(new FileStream(Path.Combine(Dir, "udcpdriver.log"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite))) return r.ReadToEnd(); }
         }
 
-        internal string File_(string Name)
+        internal string CommandFile(string Name)
         {
             return Path.Combine(Commands, Name);
         }
@@ -97,25 +97,25 @@ namespace JaltaVan.Deco.UDCP.Tests
         /// </summary>
         internal string Send(Func<string, string> Answer, params string[] Tags)
         {
-            File.WriteAllText(File_("cmd.dat"), "@RUN\r\n" + string.Join("\r\n", Tags) + "\r\n@END\r\n");
-            File.WriteAllText(File_("cmd.sig"), "");
+            File.WriteAllText(CommandFile("cmd.dat"), "@RUN\r\n" + string.Join("\r\n", Tags) + "\r\n@END\r\n");
+            File.WriteAllText(CommandFile("cmd.sig"), "");
             DateTime End = DateTime.Now.AddSeconds(60);
             while (DateTime.Now < End)
             {
-                if (File.Exists(File_("msg.sig")))
+                if (File.Exists(CommandFile("msg.sig")))
                 {
                     Thread.Sleep(100);
-                    string Msg = File.ReadAllText(File_("msg.dat"), Encoding.Unicode);
+                    string Msg = File.ReadAllText(CommandFile("msg.dat"), Encoding.Unicode);
                     Messages.Add(Msg);
-                    File.Delete(File_("msg.sig"));
+                    File.Delete(CommandFile("msg.sig"));
                     if (!Msg.Contains("DlgType=-1"))
                         Reply(Answer(Msg), Value(Msg, "Code"));
                 }
-                if (File.Exists(File_("result.sig")))
+                if (File.Exists(CommandFile("result.sig")))
                 {
                     Thread.Sleep(100);
-                    File.Delete(File_("result.sig"));
-                    return File.ReadAllText(File_("result.dat"));
+                    File.Delete(CommandFile("result.sig"));
+                    return File.ReadAllText(CommandFile("result.dat"));
                 }
                 Thread.Sleep(50);
             }
@@ -131,12 +131,12 @@ namespace JaltaVan.Deco.UDCP.Tests
         {
             if (Answer == "ABORT")
             {
-                File.WriteAllText(File_("abort.dat"), "");
-                File.WriteAllText(File_("abort.sig"), "");
+                File.WriteAllText(CommandFile("abort.dat"), "");
+                File.WriteAllText(CommandFile("abort.sig"), "");
                 return;
             }
-            File.WriteAllText(File_("reply.dat"), "[Reply]\r\nCode=" + Code + "\r\nButton=" + (Answer == "OK" ? 4 : 8) + "\r\n");
-            File.WriteAllText(File_("reply.sig"), "");
+            File.WriteAllText(CommandFile("reply.dat"), "[Reply]\r\nCode=" + Code + "\r\nButton=" + (Answer == "OK" ? 4 : 8) + "\r\n");
+            File.WriteAllText(CommandFile("reply.sig"), "");
         }
 
         /// <summary>

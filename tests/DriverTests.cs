@@ -148,18 +148,18 @@ namespace JaltaVan.Deco.UDCP.Tests
                 Driver.Send(m =>
                 {
                     Driver.Reply("OK", "999");
-                    DriverRun.WaitFor(() => !File.Exists(Driver.File_("reply.sig")));
+                    DriverRun.WaitFor(() => !File.Exists(Driver.CommandFile("reply.sig")));
                     return "OK";
                 }, "@CNX 1 1");
 
-                File.WriteAllText(Driver.File_("busy.flg"), "");
-                File.WriteAllText(Driver.File_("cmd.dat"), "@RUN\r\n@EXT VERSION\r\n@END\r\n");
-                File.WriteAllText(Driver.File_("cmd.sig"), "");
+                File.WriteAllText(Driver.CommandFile("busy.flg"), "");
+                File.WriteAllText(Driver.CommandFile("cmd.dat"), "@RUN\r\n@EXT VERSION\r\n@END\r\n");
+                File.WriteAllText(Driver.CommandFile("cmd.sig"), "");
                 Thread.Sleep(1500);
-                File.Delete(Driver.File_("busy.flg"));
-                File.Delete(Driver.File_("cmd.sig"));
-                File.Delete(Driver.File_("cmd.dat"));
-                File.WriteAllText(Driver.File_("cmd.sig"), "");
+                File.Delete(Driver.CommandFile("busy.flg"));
+                File.Delete(Driver.CommandFile("cmd.sig"));
+                File.Delete(Driver.CommandFile("cmd.dat"));
+                File.WriteAllText(Driver.CommandFile("cmd.sig"), "");
                 Thread.Sleep(1500);
 
                 string Errors = Driver.Send("@EXT MACHINE_INFO FEATURES");

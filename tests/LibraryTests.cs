@@ -125,8 +125,8 @@ namespace JaltaVan.Deco.UDCP.Tests
             Assert.False(UDCPConfig.ServerRunning);
             Assert.False(UDCPConfig.LaunchedByServer);
 
-            string Path_ = Path.Combine(InProcess.Dir, "Installed");
-            UDCPConfig.InstallUDCPDriver(Path_, "100");
+            string InstallFolder = Path.Combine(InProcess.Dir, "Installed");
+            UDCPConfig.InstallUDCPDriver(InstallFolder, "100");
             Assert.True(UDCPConfig.Installed);
             UDCPConfig.DispenserFamily.Value = "200";
             Assert.False(UDCPConfig.Installed);
