@@ -98,6 +98,8 @@ namespace JaltaVan.Deco.UDCP.Tests
                     Get<RadioButton>(Window, "chkMessageTrigger0").Checked = true;
                     Get<RadioButton>(Window, "chkShowVolumes").Checked = false;
                     Get<RadioButton>(Window, "chkShowStrokes").Checked = true;
+                    Get<NumericUpDown>(Window, "numMinDoseFraction").Value = 0.75M;
+                    Get<NumericUpDown>(Window, "numPump1Size").Value = 90M;
                     DataTable Table = Get<DataTable>(Window, "CanistersTable");
                     Table.Rows[1]["Content"] = 500M;
                     Table.Rows[2]["Content"] = 9999M;
@@ -108,6 +110,9 @@ namespace JaltaVan.Deco.UDCP.Tests
                 Assert.Equal(1, RegistryIO.ReadDriverKey("Pumps"));
                 Assert.Equal(0, RegistryIO.ReadDriverKey("MessageTrigger"));
                 Assert.Equal(1, RegistryIO.ReadDriverKey("ShowStrokes"));
+                // Decimals are stored as text and read back from it.
+                Assert.Equal(0.75M, Convert.ToDecimal(RegistryIO.ReadDriverKey("MinDoseFraction")));
+                Assert.Equal(90M, Convert.ToDecimal(RegistryIO.ReadDriverKey("Pump1Size")));
                 Assert.Equal("ml", CFGManual.ShotUnit);
                 Assert.Equal(3, CFGManual.ShotNumDigits);
                 // Shown rounded, 123.4 stays; a change by 1 or less keeps the level, a larger one replaces it.

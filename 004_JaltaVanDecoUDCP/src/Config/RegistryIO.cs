@@ -219,7 +219,7 @@ namespace JaltaVan.Deco.UDCP.Config
 			        case "System.Double":
 			        case "System.Decimal":
 			        {
-				        sk1.SetValue(KeyName, Value, RegistryValueKind.String);
+				        sk1.SetValue(KeyName, Value.ToString(), RegistryValueKind.String);
 				        break;
 			        }
 			        case "System.Int32":
