@@ -18,6 +18,7 @@ namespace JaltaVan.Deco.UDCP.Tests
         internal static readonly string BinDir = AppDomain.CurrentDomain.BaseDirectory;
         internal readonly string Dir = Path.Combine(Path.GetTempPath(), "udcp-" + Guid.NewGuid().ToString("N"));
         internal readonly string Commands, Registry;
+        internal readonly bool Installed;
         internal readonly List<string> Messages = new List<string>();
         internal Process Process;
 
@@ -26,6 +27,7 @@ namespace JaltaVan.Deco.UDCP.Tests
         /// </summary>
         internal DriverRun(bool Installed = true, Dictionary<string, object> Settings = null, string CommandFolder = null, string Server = null)
         {
+            this.Installed = Installed;
             Commands = CommandFolder ?? Path.Combine(Dir, "Commands");
             Registry = Path.Combine(Dir, "registry");
             Directory.CreateDirectory(Dir);
@@ -77,8 +79,10 @@ namespace JaltaVan.Deco.UDCP.Tests
         internal void Start(string Args = "")
         {
             Process = StartProgram("UDCP.exe", Registry, Args);
-            WaitFor(() => File.Exists(Path.Combine(Dir, "udcpdriver.log")) && Log.Contains("LOG OPENED"));
-            Thread.Sleep(1500);
+            // The driver reads its message level once it watches the command folder and has cleared
+            // old signal files; in install mode it only opens its log.
+            string Ready = Installed && Args == "" ? "MessageLevel = " : "LOG OPENED";
+            WaitFor(() => File.Exists(Path.Combine(Dir, "udcpdriver.log")) && Log.Contains(Ready));
         }
 
         internal string Log
