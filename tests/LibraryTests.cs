@@ -162,6 +162,8 @@ namespace JaltaVan.Deco.UDCP.Tests
             Translation.Save();
             var Saved = new DataSet();
             Saved.ReadXml(Path.Combine(InProcess.Dir, "Translations.xml"));
+            // Saved with its schema, so the table and its column types survive even when it is empty.
+            Assert.Equal(typeof(long), Saved.Tables["Translations"].Columns["TransID"].DataType);
             Assert.Equal("Plaats het blik.", Saved.Tables["Translations"].Select("TransID = '40'")[0]["Dutch"]);
 
             Translation.SetLanguage("Klingon");

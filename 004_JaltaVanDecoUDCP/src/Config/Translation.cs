@@ -179,8 +179,8 @@ namespace JaltaVan.Deco.UDCP.Config
 		public static void Save()
 		{
 			// Unlike the first write in the static constructor, this writes without the indented
-			// writer.
-			_dtsTranslation.WriteXml(TranslationFile);
+			// writer; the schema goes with it, so an empty Translations table is read back.
+			_dtsTranslation.WriteXml(TranslationFile, XmlWriteMode.WriteSchema);
 		}
 
 		public static string Get(int TransID)
