@@ -175,8 +175,9 @@ namespace JaltaVan.Deco.UDCP.Config
 				if (result)
 				{
                     String filename = Path.GetFileNameWithoutExtension(Server.Value);
-					String ParentName = ParentProcess.FindParentProcess().ProcessName;
-					result = (ParentName == filename);
+					Process Parent = ParentProcess.FindParentProcess();
+					String ParentName = Parent.ProcessName;
+					result = Array.Exists(GetProcessesByName(filename), Other => Other.Id == Parent.Id);
 					if (!result)
                         Log.Write(new LogEntry(LogLevel.Low, "CONFIG", "INFO", $"Driver was not launched by Server application. Launching application: {ParentName}"));
 				}
