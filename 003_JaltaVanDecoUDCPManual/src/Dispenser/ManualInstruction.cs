@@ -26,56 +26,8 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 
 		internal static string GetPerCanister(decimal ShotAmount)
 		{
-			ShotAmount = ApplyDispenserAccuracy(ShotAmount);
-
-			int i;
-
-			decimal[] Temp;
-
-			Temp = GetLocalUnit(ShotAmount);     //output in pump strokes
-
-			string PerPumpText = string.Empty;
-
-			if (CFGManual.ShowStrokes.Value == false)
-			{
-				Temp = ConvertToVolumes(Temp);
-			}
-
-			for (i = 0; i < 3; i++)
-			{
-				String Instruction = string.Empty;
-				if (Temp[i] > 0)
-				{
-					switch (i)
-					{
-						case 0:
-							Instruction = CFGManual.Pump1Char.Value;
-							break;
-						case 1:
-							Instruction = CFGManual.Pump2Char.Value;
-							break;
-						case 2:
-							Instruction = CFGManual.Pump3Char.Value;
-							break;
-					} //switch
-
-					if (CFGManual.MRDNotation.Value == 0)
-					{
-						Instruction = Culture.Decimal2OSCultureRound(Temp[i]) + " " + Instruction;
-					}
-					else
-					{
-						Instruction += " " + Culture.Decimal2OSCultureRound(Temp[i]);
-					}
-
-					if (PerPumpText != string.Empty)
-					{
-						PerPumpText += " ";
-					}
-
-					PerPumpText += Instruction;
-				}
-			} //for
+			// The pumps' instructions on one line, those of unused pumps left out.
+			string PerPumpText = String.Join(" ", Array.FindAll(GetPerPump(ShotAmount), Instruction => Instruction != string.Empty));
 
 			if (!String.IsNullOrEmpty(CFGManual.ShotUnit))
 			{
