@@ -171,6 +171,21 @@ namespace JaltaVan.Deco.UDCP.Tests
                     Assert.False(Get<Panel>(Window, "pnlAuthorized").Visible);
                     Assert.False(Get<Button>(Window, "btnCancel").Visible);
                 }
+
+                // Started with Authorized by another program than the driver, Program.Main still denies access.
+                bool Denied = false;
+                EventHandler Check = null;
+                Check = (Sender, Args) =>
+                {
+                    Application.Idle -= Check;
+                    var Window = (ServiceWindow)Application.OpenForms[0];
+                    Denied = Get<Panel>(Window, "pnlAccessDenied").Visible;
+                    Window.Close();
+                };
+                Application.Idle += Check;
+                typeof(ServiceWindow).Assembly.GetType("JaltaVan.Deco.UDCP.Manual.ServiceWindow.Program")
+                    .GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { "Authorized" } });
+                Assert.True(Denied);
             });
         }
 

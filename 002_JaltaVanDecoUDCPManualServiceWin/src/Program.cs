@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Windows.Forms;
 
 using JaltaVan.Deco.UDCP.Config;
@@ -25,7 +26,9 @@ namespace JaltaVan.Deco.UDCP.Manual.ServiceWindow
             {
                 if (args[i].ToUpper().Trim() == "AUTHORIZED")
                 {
-                    Program.Authorized = true;
+                    // Only the driver, which has checked the service password, opens the window authorized.
+                    Process Parent = ParentProcess.FindParentProcess();
+                    Program.Authorized = Array.Exists(UDCPConfig.GetProcessesByName("UDCP"), Driver => Driver.Id == Parent.Id);
                 }
                 else
                     if (args[i].ToUpper().Trim() == "INSTALLMODE")

@@ -205,7 +205,7 @@ namespace JaltaVan.Deco.UDCP.Config
 		/// Returns the processes named Name. Under Mono another process that runs a managed program
 		/// is named after the runtime, so it is also found by the program file on its command line.
 		/// </summary>
-		private static Process[] GetProcessesByName(string Name)
+		public static Process[] GetProcessesByName(string Name)
 		{
 			List<Process> Found = new List<Process>(Process.GetProcessesByName(Name));
 			foreach (Process Other in Process.GetProcesses())
