@@ -166,6 +166,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
                 // waited for and the reload still runs.
                 proc.WaitForExit();
             }
+            proc.Close();
             // In install mode the settings are not reloaded here and the close callback is not
             // raised.
             if (!CFGManual.InstallMode)
