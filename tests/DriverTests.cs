@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -108,10 +109,13 @@ namespace JaltaVan.Deco.UDCP.Tests
                 Driver.Start();
                 Assert.Equal("0", Result(Driver.Send("@EXT PURGE 1 2")));
                 Assert.Equal("5", Result(Driver.Send(m => "CANCEL", "@EXT PURGE 0")));
-                Assert.Equal("0", Result(Driver.Send("@EXT PURGECOL WT1")));
+                // A line may end with the delimiter.
+                Assert.Equal("0", Result(Driver.Send("@EXT PURGECOL WT1 ")));
                 Assert.Equal("0", Result(Driver.Send("@EXT CLEAN 0")));
                 Assert.Equal("5", Result(Driver.Send(m => "CANCEL", "@EXT CLEANCOL WT3")));
                 Assert.Equal(new[] { "360", "360", "360", "370", "370" }, Driver.Messages.Select(m => DriverRun.Value(m, "Code")));
+                // Two names of one canister are refused, whatever canisters follow.
+                Assert.Equal("37", Result(Driver.Send("@EXT PURGECOL WT1 WT1")));
             }
         }
 
@@ -258,7 +262,12 @@ namespace JaltaVan.Deco.UDCP.Tests
         {
             using (var Driver = new DriverRun())
             {
+                // The first start writes the translations it lacks, empty table and all, for the next.
+                File.Delete(Path.Combine(Driver.Dir, "Translations.xml"));
                 Driver.Start();
+                var Written = new DataSet();
+                Written.ReadXml(Path.Combine(Driver.Dir, "Translations.xml"));
+                Assert.NotNull(Written.Tables["Translations"]);
                 using (var Second = DriverRun.StartProgram("UDCP.exe", Driver.Registry))
                 {
                     bool Exited = Second.WaitForExit(15000);

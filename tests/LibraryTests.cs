@@ -212,11 +212,13 @@ namespace JaltaVan.Deco.UDCP.Tests
         {
             string Name = "Test" + Guid.NewGuid().ToString("N");
             var List = new DriverArrayVariable(Name + "List");
+            List.Add("Portal", "1");
             List.Add("Port", "3");
             List.Add("Speed", "12");
             List.Add("Port", "4");
-            Assert.Equal(new[] { "Port = 4", "Speed = 12" }, List.Value);
+            Assert.Equal(new[] { "Portal = 1", "Port = 4", "Speed = 12" }, List.Value);
             Assert.Equal("4", new DriverArrayVariable(Name + "List").ReadEntry("Port"));
+            Assert.Equal("", new IniVariable<string>(Name + "Missing").ToString());
 
             new DriverVariable<int>(Name + "Stored").Value = 7;
             Assert.Equal(7, new DriverVariable<int>(Name + "Stored", 5).Value);
@@ -234,6 +236,7 @@ namespace JaltaVan.Deco.UDCP.Tests
                 Table.Columns.Add("Amount", typeof(decimal));
                 Table.Columns.Add("Name", typeof(string));
                 Table.Rows.Add(1M, "WT1");
+                Table.Rows.Add(DBNull.Value, "WT2");
                 var Amount = new DataGridNumericUpDownColumn { MappingName = "Amount" };
                 var Name = new DataGridMyTextBoxColumn { MappingName = "Name" };
                 var Style = new DataGridTableStyle { MappingName = "Cans" };
@@ -252,9 +255,18 @@ namespace JaltaVan.Deco.UDCP.Tests
                     Grid.CurrentCell = new DataGridCell(0, 1);
                     Name.Text = "RED";
                     Grid.EndEdit(Name, 0, false);
+
+                    // A database null is edited from 0; a read-only grid shows no editor.
+                    Grid.CurrentCell = new DataGridCell(1, 0);
+                    Amount.Value = 2M;
+                    Grid.EndEdit(Amount, 1, false);
+                    Grid.ReadOnly = true;
+                    Grid.CurrentCell = new DataGridCell(0, 0);
+                    Assert.False(Amount.NumericUpDown.Visible);
                 }
                 Assert.Equal(7.5M, Table.Rows[0]["Amount"]);
                 Assert.Equal("RED", Table.Rows[0]["Name"]);
+                Assert.Equal(2M, Table.Rows[1]["Amount"]);
             });
         }
     }

@@ -78,7 +78,7 @@ namespace JaltaVan.Deco.UDCP.Components
                 oText = GetColumnValueAtRow(source, rowNum).ToString();
             }
 
-            if (cellIsVisible && !ReadOnly)
+            if (cellIsVisible && !readOnly && !ReadOnly)
             {
                 // Inset by 2 pixels on each side so the cell border stays visible around the box.
                 _textBox.Bounds = new Rectangle(bounds.X + 2, bounds.Y + 2,

@@ -77,12 +77,13 @@ namespace JaltaVan.Deco.UDCP.Components
             }
             else
             {
-                // The stored value must convert to decimal and lie within Minimum and Maximum, or
-                // setting Value below throws.
-                oValue = Convert.ToDecimal(GetColumnValueAtRow(source, rowNum));
+                // A database null starts at 0 like a new row; any other stored value must convert
+                // to decimal and lie within Minimum and Maximum, or setting Value below throws.
+                object oStored = GetColumnValueAtRow(source, rowNum);
+                oValue = Convert.IsDBNull(oStored) ? 0 : Convert.ToDecimal(oStored);
             }
 
-            if (cellIsVisible && !ReadOnly)
+            if (cellIsVisible && !readOnly && !ReadOnly)
             {
                 _numericUpDown.Bounds = new Rectangle(bounds.X + 2, bounds.Y + 2, bounds.Width - 4, bounds.Height - 4);
                 // Value is set before the handlers are attached, so loading the old value does not
@@ -154,7 +155,7 @@ namespace JaltaVan.Deco.UDCP.Components
             // Read-only columns draw their text in dark gray, whatever fore brush was passed in.
             if (ReadOnly) 
             {
-                foreBrush = new SolidBrush(Color.DarkGray);
+                foreBrush = Brushes.DarkGray;
             }
             g.DrawString(text, DataGridTableStyle.DataGrid.Font, foreBrush, rect);
         }

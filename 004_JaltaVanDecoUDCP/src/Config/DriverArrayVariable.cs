@@ -123,8 +123,9 @@ namespace JaltaVan.Deco.UDCP.Config
         }
 
         /// <summary>
-        /// Returns the trimmed text after the first '=' of the first element that starts with
-        /// Entry. "Speed = 12" gives "12". Returns null when no array is stored or nothing matches.
+        /// Returns the trimmed text after the first '=' of the first element whose key is Entry,
+        /// matched as Add matches it. "Speed = 12" gives "12". Returns null when no array is stored
+        /// or nothing matches.
         /// </summary>
         public string ReadEntry(string Entry)
         {
@@ -133,7 +134,7 @@ namespace JaltaVan.Deco.UDCP.Config
             {
                 for (int i = 0; i <= _Array.GetUpperBound(0); i++)
                 {
-                    if (_Array[i].StartsWith(Entry))
+                    if (_Array[i].StartsWith(Entry + " = "))
                     {
                         return _Array[i].Substring(_Array[i].IndexOf('=') + 1).Trim();
                     }

@@ -112,7 +112,7 @@ namespace JaltaVan.Deco.UDCP.Config
 
 		public override string ToString()
 		{
-			return Value.ToString();
+			return Convert.ToString(Value);
 		}
 
 		/// <summary>

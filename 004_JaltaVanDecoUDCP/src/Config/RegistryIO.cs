@@ -205,12 +205,13 @@ namespace JaltaVan.Deco.UDCP.Config
         private static bool Write(String KeyName, string subKey, object Value)
         {
 	        RegistryKey rk = RegistryBaseKey;
-	        // CreateSubKey opens the key if it exists and creates it otherwise, and returns it
-	        // writable.
-	        RegistryKey sk1 = rk.CreateSubKey(subKey);
+	        RegistryKey sk1 = null;
 	        
 	        try
 	        {
+		        // CreateSubKey opens the key if it exists and creates it otherwise, and returns it
+		        // writable; without write rights it throws, and false is returned below.
+		        sk1 = rk.CreateSubKey(subKey);
 		        switch (Value.GetType().FullName)
 		        {
 
@@ -261,7 +262,7 @@ namespace JaltaVan.Deco.UDCP.Config
 	        finally
 	        {
 		        // Closed after each use, so other processes see the value and this one sees theirs.
-		        sk1.Close();
+		        if (sk1 != null) sk1.Close();
 	        }
         }
         /// <summary>

@@ -36,9 +36,9 @@ namespace JaltaVan.Deco.UDCP.Files
 			// Qualifier must not be null here, even though the loop below checks for null.
 			expression = expression.Replace(qualifier + qualifier, QQ);
 
-			// The loop stops one character short, so a delimiter at the very end does not produce
-			// a trailing empty item.
-			for (int i = 0; i < expression.Length - 1; i++)
+			// A delimiter at the very end ends the last item; the check after the loop then adds
+			// no trailing empty item.
+			for (int i = 0; i < expression.Length; i++)
 			{
 				if (((qualifier != null)) & (String.Compare(expression.Substring(i, qualifier.Length), qualifier, ignoreCase) == 0))
 				{

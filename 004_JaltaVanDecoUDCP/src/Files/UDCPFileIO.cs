@@ -324,10 +324,10 @@ namespace JaltaVan.Deco.UDCP.Files
 
 		internal static void WaitForMessageCleared()
 		{
-			// Drops any deletion seen before this call, then waits up to 3000 ms for the server to
-			// delete msg.sig, otherwise removes it here.
+			// Drops any deletion seen before this call, then, unless msg.sig is gone already, waits
+			// up to 3000 ms for the server to delete it, otherwise removes it here.
 			_MessageSignalCleared.Reset();
-			if (!_MessageSignalCleared.WaitOne(3000, false))
+			if (MessageFlag() && !_MessageSignalCleared.WaitOne(3000, false))
 			{
 				ClearMessageFlag();
 				Log.Write(new LogEntry(3, "FOLDER", "Message signal deleted", "File was not deleted in time by the server."));

@@ -1248,11 +1248,10 @@ _DispenseCount++;
 				else
 				{
 					Cols = Config.ICanisters.FindColorants(pmt[i], PurgeAmount);
-					for (int Can = 0; Can < Driver.CanisterCount; Can++)
+					for (int Can = 0; Can < Driver.CanisterCount && Success; Can++)
 					{
-						// Non-short-circuit OR so both flags are always read; the loop keeps
-						// running after a conflict, and a later canister can set Success back to
-						// true.
+						// Non-short-circuit OR so both flags are always read; the loop stops at the
+						// first conflict, so a later canister cannot set Success back to true.
 						if (!(Success = !_Canisters[Can] | !Cols[Can]))
 						{
 							Result = clsRESULT.OVERDOSE;

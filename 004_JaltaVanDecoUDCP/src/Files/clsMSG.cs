@@ -65,7 +65,9 @@ namespace JaltaVan.Deco.UDCP.Files
                         // is not overwritten before it was read.
                         UDCPFileIO.WaitForMessageCleared();
                     }
-                    _Send(MsgQueue.Dequeue());
+                    Interface.Message Msg;
+                    lock (MsgQueue) Msg = MsgQueue.Dequeue();
+                    _Send(Msg);
                 }
             }
         }
@@ -81,7 +83,7 @@ namespace JaltaVan.Deco.UDCP.Files
             // Returns false when the message is dropped for being below the message level.
             if (Level >= _MessageLevel)
             {
-                MsgQueue.Enqueue(Msg);
+                lock (MsgQueue) MsgQueue.Enqueue(Msg);
                 MsgSignal.Set();
                 return true;
             }

@@ -35,8 +35,7 @@ namespace JaltaVan.Deco.UDCP.Maintenance
 
         static IAutoClean()
         {
-            // Starts unsignalled. Abort blocks on it until OnFinish signals the end of an aborted
-            // run.
+            // Starts unsignalled. Abort blocks on it until OnFinish signals the end of the run.
             _AbortReady = new AutoResetEvent(false);
         }
 
@@ -81,8 +80,9 @@ namespace JaltaVan.Deco.UDCP.Maintenance
                 trdAutoClean = new Thread(new ParameterizedThreadStart(WaitAndFire));
                 // A background thread does not keep the process alive while it waits.
                 trdAutoClean.IsBackground = true;
-                trdAutoClean.Start(_Delay);
+                // WAITING is set before the start, so a short delay cannot set BUSY first.
                 _Status = IAutoClean.enumStatus.WAITING;
+                trdAutoClean.Start(_Delay);
                 Log.Write.Invoke(new LogEntry(2, "AUTOCLEAN", "SCHEDULED", "AutoClean to run in " + _Delay.ToString() + " ms"));
             }
         }
@@ -95,6 +95,9 @@ namespace JaltaVan.Deco.UDCP.Maintenance
         /// </summary>
         internal static void Abort()
         {
+            // Cleared before the status is read, so a run that finishes from here on still
+            // signals the wait below.
+            _AbortReady.Reset();
             if (_Status == IAutoClean.enumStatus.WAITING)
             {
                 Log.Write.Invoke(new LogEntry(2, "AUTOCLEAN", "CANCELLED", "AutoClean Cancelled."));
@@ -106,14 +109,13 @@ namespace JaltaVan.Deco.UDCP.Maintenance
             else if (_Status == IAutoClean.enumStatus.BUSY)
             {
                 // ABORTING must be set before the driver abort, so OnFinish signals _AbortReady
-                // instead of setting SUSPENDED itself.
+                // without logging the run as finished.
                 _Status = IAutoClean.enumStatus.ABORTING;
                 Log.Write.Invoke(new LogEntry(2, "AUTOCLEAN", "ABORT", "Aborting AutoClean."));
 
                 //Wait before aborting takes place, this is a blocking call
-                _AbortReady.Reset();
                 UDCP.Driver.AbortAutoClean();
-                // No timeout. This returns only after OnFinish runs while the status is ABORTING.
+                // No timeout. This returns once OnFinish has run since the Reset above.
                 _AbortReady.WaitOne();
 
                 _Status = IAutoClean.enumStatus.SUSPENDED;
@@ -181,7 +183,11 @@ namespace JaltaVan.Deco.UDCP.Maintenance
                 return;
             }
             else
+            {
                 _Status = IAutoClean.enumStatus.SUSPENDED;
+                // A run that ended while Abort was reading BUSY still wakes it.
+                _AbortReady.Set();
+            }
 
             if (ResultCode == 0)
                 Log.Write.Invoke(new LogEntry(2, "AUTOCLEAN", "FINISHED", "AutoClean Finished" + cans));
