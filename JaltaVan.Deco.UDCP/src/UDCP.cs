@@ -30,8 +30,8 @@ namespace JaltaVan.Deco.UDCP
 
 			// Any failure inside CreateLog surfaces here only as this generic exception.
 			if (!Log.CreateLog(logFile, logLevel, logSize)) throw new Exception("Error Opening Log.");
-			Log.Write(new LogEntry(2, "********", "", ""));
-			Log.Write(new LogEntry(2, "LOG", "LOG OPENED", ""));
+			Log.Write(new LogEntry(LogLevel.Info, "********", "", ""));
+			Log.Write(new LogEntry(LogLevel.Info, "LOG", "LOG OPENED", ""));
 
 		}
 

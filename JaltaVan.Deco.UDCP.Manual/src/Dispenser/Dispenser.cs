@@ -6,6 +6,7 @@ using JaltaVan.Deco.UDCP.Interface;
 using JaltaVan.Deco.UDCP.Logging;
 using JaltaVan.Deco.UDCP.Manual.Common;
 using JaltaVan.Deco.UDCP.Config;
+using JaltaVan.Deco.UDCP.Error;
 
 namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 {
@@ -99,20 +100,20 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 				// a command starts work.
 				switch (GetEvent(-1))
 				{
-					case 1:
+					case SyncEvents.COMMAND:
 
 						// read command
 						switch (UDCP.Callback.CMD.Command)
 						{
 								#region CommandType.Reset
 							case CommandType.RESET:
-								UDCP.Callback.OnReset(0);
+								UDCP.Callback.OnReset((int)UDCPResult.E_OK);
 								break;
 								#endregion
 
 								#region CommandType.HardReset
 							case CommandType.HARD_RESET:
-								UDCP.Callback.OnHardReset(0);
+								UDCP.Callback.OnHardReset((int)UDCPResult.E_OK);
 								break;
 								#endregion 
 
@@ -156,7 +157,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 			// WaitTimeout. With -1 the wait never times out.
 			int Event = WaitHandle.WaitAny(_SyncEvents.EventArray, Timeout, false);
 
-			if (Event == 0)
+			if (Event == SyncEvents.EXIT_THREAD)
 			{
 				// Exit ends the dispenser thread from inside itself, so the loop has no other way
 				// out.
@@ -195,27 +196,27 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 				{
 					// If the can dialog could not be shown, it counts as confirmed and dispensing
 					// goes ahead.
-					nEvent = 3;
+					nEvent = SyncEvents.CONFIRM;
 				}
 
 				// A timeout is treated as a user abort, and the dialog still open is closed by the
 				// cancel message below.
 				if (nEvent == WaitHandle.WaitTimeout)
 				{
-					nEvent = 2;
+					nEvent = SyncEvents.ABORT;
 					AbortConditionAvailable = true;
 				}
-				else if (nEvent == 3)
+				else if (nEvent == SyncEvents.CONFIRM)
 				{
 					AbortConditionAvailable = false;
 
 					//Loop through the dispense lines
-					for (nLine = 0; nLine < UDCP.Callback.CMD.DispenseCount && nEvent != 2; nLine++)
+					for (nLine = 0; nLine < UDCP.Callback.CMD.DispenseCount && nEvent != SyncEvents.ABORT; nLine++)
 					{
 						DispenseCommand = UDCP.Callback.CMD.GetDispenseCommand(nLine);
 
 						//Loop through the canisters
-						for (nCanister = 0; nCanister < CFGManual.CanisterCount.Value && nEvent != 2; nCanister++)
+						for (nCanister = 0; nCanister < CFGManual.CanisterCount.Value && nEvent != SyncEvents.ABORT; nCanister++)
 						{
 							//Only Process the Canisters that have to dispense
 							if (DispenseCommand.Amount[nCanister] > 0)
@@ -233,7 +234,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 										// Per-pump mode shows up to three dialogs per canister,
 										// one per pump with a non-empty text; an abort stops the
 										// rest.
-										for (nPump = 0; nPump < 3 && nEvent != 2; nPump++)
+										for (nPump = 0; nPump < 3 && nEvent != SyncEvents.ABORT; nPump++)
 										{
 											if (!String.IsNullOrEmpty(Instructions[nPump]))
 											{
@@ -243,7 +244,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 										break;
 									case 3:
 										Instructions = ManualInstruction.GetPerPumpMax(DispenseCommand.ShotAmount[nCanister]);
-										for (nPump = 0; nPump <= Instructions.GetUpperBound(0) && nEvent != 2; nPump++)
+										for (nPump = 0; nPump <= Instructions.GetUpperBound(0) && nEvent != SyncEvents.ABORT; nPump++)
 										{
 											if (!String.IsNullOrEmpty(Instructions[nPump]))
 											{
@@ -254,7 +255,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 								} //switch
 
 								// handle the results
-								if (nEvent == 3)
+								if (nEvent == SyncEvents.CONFIRM)
 								{
 									AbortConditionAvailable = false;
 									// The full amount is counted only after the last dialog for
@@ -264,7 +265,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 								}
 								else if (nEvent == WaitHandle.WaitTimeout)
 								{
-									nEvent = 2;
+									nEvent = SyncEvents.ABORT;
 									AbortConditionAvailable = true;
 								}
 							}
@@ -276,7 +277,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 				// zero or less still runs once.
 				Quantity--;
 			}
-			while (Quantity > 0 && nEvent != 2);
+			while (Quantity > 0 && nEvent != SyncEvents.ABORT);
 
 			if (AbortConditionAvailable)
 			{
@@ -286,12 +287,12 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 			// post process events
 			switch (nEvent)
 			{
-				case 2:
+				case SyncEvents.ABORT:
 					// Result 5 reports a user abort, still with the amounts confirmed so far.
-					UDCP.Callback.OnDispense(5, DispensedLiquid);
+					UDCP.Callback.OnDispense((int)UDCPResult.E_ABORTED, DispensedLiquid);
 					break;
 				default:
-					UDCP.Callback.OnDispense(0, DispensedLiquid);
+					UDCP.Callback.OnDispense((int)UDCPResult.E_OK, DispensedLiquid);
 					break;
 			} //switch
 		} //Dispense
@@ -321,7 +322,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 			}
 
 			// A dialog that could not be shown counts as confirmed.
-			return 3;
+			return SyncEvents.CONFIRM;
 		}
 
 		private static void Purge()
@@ -343,7 +344,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 				nEvent = GetEvent(ReplyTimeout);
 				if (nEvent == WaitHandle.WaitTimeout) 
 				{
-					nEvent = 2;
+					nEvent = SyncEvents.ABORT;
 					AbortConditionAvailable = true;
 				}
 				else
@@ -354,7 +355,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 			else
 			{
 				// If the purge dialog is not shown, the purge reports success.
-				nEvent = 3;
+				nEvent = SyncEvents.CONFIRM;
 			}
 
 			if (AbortConditionAvailable)
@@ -365,11 +366,11 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 			// event handling
 			switch (nEvent)
 			{
-				case 2:
-					UDCP.Callback.OnPurge(5, PurgedLiquid);
+				case SyncEvents.ABORT:
+					UDCP.Callback.OnPurge((int)UDCPResult.E_ABORTED, PurgedLiquid);
 					break;
 				default:
-					UDCP.Callback.OnPurge(0, PurgedLiquid);
+					UDCP.Callback.OnPurge((int)UDCPResult.E_OK, PurgedLiquid);
 					break;
 			}
 		}
@@ -395,7 +396,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 				nEvent = GetEvent(ReplyTimeout);
 				if (nEvent == WaitHandle.WaitTimeout) 
 				{
-					nEvent = 2;
+					nEvent = SyncEvents.ABORT;
 					AbortConditionAvailable = true;
 				}
 				else
@@ -405,7 +406,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 			}
 			else
 			{
-				nEvent = 3;
+				nEvent = SyncEvents.CONFIRM;
 			}
 
 			if (AbortConditionAvailable)
@@ -416,18 +417,18 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 			// event handling
 			switch (nEvent)
 			{
-				case 2:
-					UDCP.Callback.OnClean(5, aCansActivated);
+				case SyncEvents.ABORT:
+					UDCP.Callback.OnClean((int)UDCPResult.E_ABORTED, aCansActivated);
 					break;
 				default:
-					UDCP.Callback.OnClean(0, aCansActivated);
+					UDCP.Callback.OnClean((int)UDCPResult.E_OK, aCansActivated);
 					break;
 			}
 		}
 
 		private static void FillCanister_Prepare()
 		{
-			UDCP.Callback.OnFillCanister_Prepare(0);
+			UDCP.Callback.OnFillCanister_Prepare((int)UDCPResult.E_OK);
 		}
 		#endregion --- Private Functions ---
 

@@ -45,7 +45,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 							break;
 					} //switch
 
-					if (CFGManual.MRDNotation.Value == 0)
+					if (CFGManual.MRDNotation.Value == (int)CFGManual.MRDNotationType.Postfix)
 					{
 						Instruction = Culture.Decimal2OSCultureRound(Temp[i]) + " " + Instruction;
 					}

@@ -130,37 +130,37 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 				if (CFGManual.Pumps.Value == 3 &&
 					CFGManual.Pump1Size.Value > new decimal(0))
 				{
-					Log.Write(new LogEntry(2, "DBG", "GETPERPUMP", "Before PL: " + Volume.ToString()));
+					Log.Write(new LogEntry(LogLevel.Info, "DBG", "GETPERPUMP", "Before PL: " + Volume.ToString()));
 					// Largest pump first takes whole strokes only, leaving the rest for smaller
 					// pumps. Example: volume 7.5, size 2 gives 3 strokes, 1.5 left.
 					Pump[0] = Convert.ToDecimal(Math.Floor(Volume / CFGManual.Pump1Size.Value));
 					Volume %= CFGManual.Pump1Size.Value;
 
-					Log.Write(new LogEntry(2, "DBG", "GETPERPUMP", "After PL: " + Volume.ToString() + " PL: " + Pump[0].ToString()));
+					Log.Write(new LogEntry(LogLevel.Info, "DBG", "GETPERPUMP", "After PL: " + Volume.ToString() + " PL: " + Pump[0].ToString()));
 				}
 
 				//Pump 2
 				if (CFGManual.Pumps.Value >= 2 &&
 					CFGManual.Pump2Size.Value > new decimal(0))
 				{
-					Log.Write(new LogEntry(2, "DBG", "GETPERPUMP", "Before PM: " + Volume.ToString()));
+					Log.Write(new LogEntry(LogLevel.Info, "DBG", "GETPERPUMP", "Before PM: " + Volume.ToString()));
 					Pump[1] = Convert.ToDecimal(Math.Floor(Volume / CFGManual.Pump2Size.Value));
 					Volume %= CFGManual.Pump2Size.Value;
 
-					Log.Write(new LogEntry(2, "DBG", "GETPERPUMP", "After PM: " + Volume.ToString() + " PM: " + Pump[1].ToString()));
+					Log.Write(new LogEntry(LogLevel.Info, "DBG", "GETPERPUMP", "After PM: " + Volume.ToString() + " PM: " + Pump[1].ToString()));
 				}
 
 				//Pump 3
 				if (CFGManual.Pump3Size.Value > new decimal(0))
 				{
-					Log.Write(new LogEntry(2, "DBG", "GETPERPUMP", "Before PS: " + Volume.ToString()));
-					Log.Write(new LogEntry(2, "DBG", "GETPERPUMP", "Before PS (size): " + CFGManual.Pump3Size.Value.ToString()));
-					Log.Write(new LogEntry(2, "DBG", "GETPERPUMP", "Before PS (numdgt): " + CFGManual.ShotNumDigits.ToString()));
+					Log.Write(new LogEntry(LogLevel.Info, "DBG", "GETPERPUMP", "Before PS: " + Volume.ToString()));
+					Log.Write(new LogEntry(LogLevel.Info, "DBG", "GETPERPUMP", "Before PS (size): " + CFGManual.Pump3Size.Value.ToString()));
+					Log.Write(new LogEntry(LogLevel.Info, "DBG", "GETPERPUMP", "Before PS (numdgt): " + CFGManual.ShotNumDigits.ToString()));
 
 					// Only the smallest pump may get a fractional stroke count, rounded to the
 					// configured digits.
 					Pump[2] = Math.Round(Volume / CFGManual.Pump3Size.Value, CFGManual.ShotNumDigits, MidpointRounding.AwayFromZero);
-					Log.Write(new LogEntry(2, "DBG", "GETPERPUMP", "After PS: " + Volume.ToString() + " PS: " + Pump[2].ToString()));
+					Log.Write(new LogEntry(LogLevel.Info, "DBG", "GETPERPUMP", "After PS: " + Volume.ToString() + " PS: " + Pump[2].ToString()));
 				}
 			} //if
 

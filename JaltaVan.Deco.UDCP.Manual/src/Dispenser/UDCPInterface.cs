@@ -1,5 +1,6 @@
 using JaltaVan.Deco.UDCP;
 using JaltaVan.Deco.UDCP.Config;
+using JaltaVan.Deco.UDCP.Error;
 using JaltaVan.Deco.UDCP.Interface;
 using JaltaVan.Deco.UDCP.Manual.Common;
 using JaltaVan.Deco.UDCP.Manual.Dispenser;
@@ -140,7 +141,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
         {
             bool authorized;
             bool installMode;
-            int timeout;
+            int resultCode;
 
             installMode = CFGManual.InstallMode;
             // Authorization is granted in install mode, when no service password is set, or when
@@ -213,14 +214,14 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
                     ((ICanister)_CanisterConfig[n]).Colorant.Sync = false;
                 }
 
-                timeout = 0;
+                resultCode = (int)UDCPResult.E_OK;
                 if (!authorized)
                 {
-                    // An unauthorized session is reported with a 60 timeout; an authorized one
-                    // with 0.
-                    timeout = 60;
+                    // An unauthorized session is reported as access denied (60); an authorized
+                    // one as OK (0).
+                    resultCode = (int)DspErrors.ACCESS_DENIED;
                 }
-                UDCP.Callback.OnCloseServiceWindow(timeout);
+                UDCP.Callback.OnCloseServiceWindow(resultCode);
             }
         }
 

@@ -11,13 +11,13 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 	class PlaceManualCanMessage : Message
 	{
 		public PlaceManualCanMessage(string CanType, string CanContent, string BaseName, string ProductName)
-			: base(40, DlgType.OkCancel, DlgButtons.OkCancel)
+			: base((int)extDlgCode.PLACE_CAN1, DlgType.OkCancel, DlgButtons.OkCancel)
 		{
 			// Code 40 is the plain place-can dialog; 41 is used when any can detail is given, with
 			// parameters as can type or content, base name, product name.
 			if (!String.IsNullOrEmpty(CanType) || !String.IsNullOrEmpty(CanContent) || !String.IsNullOrEmpty(BaseName) || !String.IsNullOrEmpty(ProductName))
 			{
-				Code = 41;
+				Code = (int)extDlgCode.PLACE_CAN2;
 
 				// cantype, basename and productname
 				base.Params = String.Empty;
@@ -48,7 +48,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 	class ManualDispenseCanisterMessage : Message
 	{
 		public ManualDispenseCanisterMessage(int Canister, string Instruction) 
-			: base(352, DlgType.DispenseAndCancel, DlgButtons.OkCancel)
+			: base((int)extDlgCode.DISPENSE_MANUAL_CANISTER, DlgType.DispenseAndCancel, DlgButtons.OkCancel)
 		{
 			// Canister number is one-based as passed in, followed by the instruction.
 			Params = Canister.ToString() + Delimiter + Instruction;
@@ -58,7 +58,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 	class ManualDispenseColorantMessage : Message
 	{
 		public ManualDispenseColorantMessage(int Canister, string Colorant, string Instruction)
-			: base(354, DlgType.DispenseAndCancel, DlgButtons.OkCancel)
+			: base((int)extDlgCode.DISPENSE_MANUAL_COLORANT, DlgType.DispenseAndCancel, DlgButtons.OkCancel)
 		{
 			Params = Canister.ToString() + Delimiter + Colorant + Delimiter + Instruction;
 		}
@@ -67,7 +67,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 	class ManualPurgeMessage : Message
 	{
 		public ManualPurgeMessage()
-			: base(360, DlgType.ConnectAndCancel, DlgButtons.OkCancel)
+			: base((int)extDlgCode.MANUAL_PURGE, DlgType.ConnectAndCancel, DlgButtons.OkCancel)
 		{
 		}
 	} //ManualPurgeMessage
@@ -75,7 +75,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
     class ManualCleanMessage : Message
     {
 		public ManualCleanMessage() 
-			: base(370, DlgType.ConnectAndCancel, DlgButtons.OkCancel)
+			: base((int)extDlgCode.MANUAL_CLEAN, DlgType.ConnectAndCancel, DlgButtons.OkCancel)
 		{
 		}
     }

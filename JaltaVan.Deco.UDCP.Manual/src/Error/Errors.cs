@@ -26,7 +26,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Error
 			// Code 60 is the only dispenser-specific error and is listed next to its text; both
 			// arrays must stay the same length.
 			dspErrRange = new ErrorRange(
-				new int[] { 60 },
+				new int[] { (int)DspErrors.ACCESS_DENIED },
 				new string[] { "Access Denied" });
 		}
 

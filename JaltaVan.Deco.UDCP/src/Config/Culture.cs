@@ -60,23 +60,23 @@ namespace JaltaVan.Deco.UDCP.Config
 		public static String Decimal2OSCultureRound(decimal i)
 		{
 			string s = string.Empty;
-			Logging.Log.Write(new Logging.LogEntry(2, "DBG", "Decimal2OSCultureRound", "Input amount: " + i.ToString()));
+			Logging.Log.Write(new Logging.LogEntry(Logging.LogLevel.Info, "DBG", "Decimal2OSCultureRound", "Input amount: " + i.ToString()));
 
 			if (!IsIntCulture)
 			{
-				Logging.Log.Write(new Logging.LogEntry(2, "DBG", "Decimal2OSCultureRound", "Not Int Cult, _maxDecimals: " + _MaxDecimals.ToString()));
-				Logging.Log.Write(new Logging.LogEntry(2, "DBG", "Decimal2OSCultureRound", "Not Int Cult, _OSNumInfo: " + _OSNumberInfo.ToString()));
+				Logging.Log.Write(new Logging.LogEntry(Logging.LogLevel.Info, "DBG", "Decimal2OSCultureRound", "Not Int Cult, _maxDecimals: " + _MaxDecimals.ToString()));
+				Logging.Log.Write(new Logging.LogEntry(Logging.LogLevel.Info, "DBG", "Decimal2OSCultureRound", "Not Int Cult, _OSNumInfo: " + _OSNumberInfo.ToString()));
 				// Rounds to 5 places, midpoint away from zero: 2.123455 becomes 2.12346, shown as
 				// "2,12346" under a comma-decimal culture.
 				decimal res = Math.Round(i, _MaxDecimals, MidpointRounding.AwayFromZero);
 				s = res.ToString(_OSNumberInfo);
-				Logging.Log.Write(new Logging.LogEntry(2, "DBG", "Decimal2OSCultureRound", "Return amount: " + s));
+				Logging.Log.Write(new Logging.LogEntry(Logging.LogLevel.Info, "DBG", "Decimal2OSCultureRound", "Return amount: " + s));
 				return s;
 			}
 
-			Logging.Log.Write(new Logging.LogEntry(2, "DBG", "Decimal2OSCultureRound", "Int Cult, _maxDecimals: " + _MaxDecimals.ToString()));
+			Logging.Log.Write(new Logging.LogEntry(Logging.LogLevel.Info, "DBG", "Decimal2OSCultureRound", "Int Cult, _maxDecimals: " + _MaxDecimals.ToString()));
 			s = Math.Round(i, _MaxDecimals, MidpointRounding.AwayFromZero).ToString();
-			Logging.Log.Write(new Logging.LogEntry(2, "DBG", "Decimal2OSCultureRound", "Return amount: " + s));
+			Logging.Log.Write(new Logging.LogEntry(Logging.LogLevel.Info, "DBG", "Decimal2OSCultureRound", "Return amount: " + s));
 			return s;
 		}
 

@@ -33,7 +33,7 @@ namespace JaltaVan.Deco.UDCP.Error
 			// Logged outside the lock; unknown codes get an empty text.
 			String ErrStr = ErrorRanges.GetErrorStr(ErrorCode);
 			ErrorStruct errStruct = new ErrorStruct(ErrorCode, ErrStr);
-			Log.Write(new LogEntry(1, "ERROR", "ERROR", "Code: " + ErrorCode.ToString() + ", Error: " + ErrStr));
+			Log.Write(new LogEntry(LogLevel.High, "ERROR", "ERROR", "Code: " + ErrorCode.ToString() + ", Error: " + ErrStr));
 			lock (thisLock)
 			{
 				_ErrorQueue.Enqueue(errStruct);

@@ -69,7 +69,7 @@ namespace JaltaVan.Deco.UDCP.Files
             }
             catch (Exception e)
             {
-                Log.Write.Invoke(new LogEntry(1, "FOLDER", "INIT", "Error: " + e.Message));
+                Log.Write.Invoke(new LogEntry(LogLevel.High, "FOLDER", "INIT", "Error: " + e.Message));
                 // Logged at level 1, then rethrown with the original exception as inner.
                 throw new Exception("Fatal Error", e);
             }

@@ -330,7 +330,7 @@ namespace JaltaVan.Deco.UDCP.Files
 			if (MessageFlag() && !_MessageSignalCleared.WaitOne(3000, false))
 			{
 				ClearMessageFlag();
-				Log.Write(new LogEntry(3, "FOLDER", "Message signal deleted", "File was not deleted in time by the server."));
+				Log.Write(new LogEntry(LogLevel.Low, "FOLDER", "Message signal deleted", "File was not deleted in time by the server."));
 			}
 		} 
 		#endregion

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using JaltaVan.Deco.UDCP.Error;
 using JaltaVan.Deco.UDCP.Logging;
 
 namespace JaltaVan.Deco.UDCP.Files
@@ -295,11 +296,11 @@ _DispenseCount++;
 					// reported as PARAMETER_OUT_OF_RANGE.
 					if (Config.ICanisters.Add(_Canister, _Amount))
 					{
-						clsRESULT.Write(clsRESULT.SUCCESS, -1, false, false);
+						clsRESULT.Write(clsRESULT.SUCCESS);
 					}
 					else
 					{
-						clsRESULT.Write(clsRESULT.PARAMETER_OUT_OF_RANGE, -1, false, false);
+						clsRESULT.Write(clsRESULT.PARAMETER_OUT_OF_RANGE);
 					}
 					// Cleared after the result is written, so the result is in place before the
 					// tinting software sees the machine is no longer busy.
@@ -313,11 +314,11 @@ _DispenseCount++;
 				case UDCP.Interface.CommandType.FILLCANISTER_SET:
 					if (UDCP.Config.ICanisters.Set(_Canister, _Amount))
 					{
-						clsRESULT.Write(clsRESULT.SUCCESS, -1, false, false);
+						clsRESULT.Write(clsRESULT.SUCCESS);
 					}
 					else
 					{
-						clsRESULT.Write(clsRESULT.PARAMETER_OUT_OF_RANGE, -1, false, false);
+						clsRESULT.Write(clsRESULT.PARAMETER_OUT_OF_RANGE);
 					}
 					UDCPFileIO.ClearBusyFlag();
 					
@@ -327,11 +328,11 @@ _DispenseCount++;
 				case UDCP.Interface.CommandType.SETCOLORANT:
 					if (UDCP.Config.ICanisters.SetColorant(_Canister, _Colorant))
 					{
-						clsRESULT.Write(clsRESULT.SUCCESS, -1, false, false);
+						clsRESULT.Write(clsRESULT.SUCCESS);
 					}
 					else
 					{
-						clsRESULT.Write(clsRESULT.PARAMETER_OUT_OF_RANGE, -1, false, false);
+						clsRESULT.Write(clsRESULT.PARAMETER_OUT_OF_RANGE);
 					}
 					UDCPFileIO.ClearBusyFlag();
 					
@@ -1037,7 +1038,7 @@ _DispenseCount++;
 											}
 											else
 											{
-												Result = 1;
+												Result = (int)UDCPResult.E_UNKNOWN_COMMAND;
 												Success = false;
 											}
 											break;
@@ -1088,7 +1089,7 @@ _DispenseCount++;
 											break;
 										
 										default:
-											Result = 1;
+											Result = (int)UDCPResult.E_UNKNOWN_COMMAND;
 											Success = false;
 											break;
 									}
@@ -1101,7 +1102,7 @@ _DispenseCount++;
 									
 							// Error
 							default:
-								Result = 1;
+								Result = (int)UDCPResult.E_UNKNOWN_COMMAND;
 								Success = false;
 								break;
 						}

@@ -142,7 +142,7 @@ namespace JaltaVan.Deco.UDCP.Files
                 strMsgToLog = strMsgToLog + ", Text: " + strMsg;
             if (strParm != null)
                 strMsgToLog = strMsgToLog + ", Parameters: " + String.Join(",", strParm);
-            Log.Write.Invoke(new LogEntry(2, "MSG", "SEND MESSAGE", strMsgToLog));
+            Log.Write.Invoke(new LogEntry(LogLevel.Info, "MSG", "SEND MESSAGE", strMsgToLog));
         }
     }
 }

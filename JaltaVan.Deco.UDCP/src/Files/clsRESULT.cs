@@ -50,7 +50,7 @@ namespace JaltaVan.Deco.UDCP.Files
         {
             _ResultCode = 0;
             // NO_OUTPUT (-1) makes Write leave out the Output line.
-            _Output = (int)clsRESULT.NO_OUTPUT;
+            _Output = clsRESULT.NO_OUTPUT;
             _WriteFeatures = clsRESULT.NO_FEATURES;
             _WriteVersion = clsRESULT.NO_VERSION;
         }
@@ -95,7 +95,7 @@ namespace JaltaVan.Deco.UDCP.Files
             // A nonzero result is pushed before GetErrors is called below, so it appears in the
             // Errorlog section.
             if (_ResultCode == 0)
-                Log.Write.Invoke(new LogEntry(2, "COMMAND", "FINISHED", UDCP.Callback.CMD.Command.ToString()));
+                Log.Write.Invoke(new LogEntry(LogLevel.Info, "COMMAND", "FINISHED", UDCP.Callback.CMD.Command.ToString()));
             else
                 ErrorQueue.Push(_ResultCode);
 
@@ -151,7 +151,7 @@ namespace JaltaVan.Deco.UDCP.Files
                     _ErrorTexts = ErrorQueue.GetErrors();
                     int i = 0;
                     // At most ten error lines, stopping at the first null entry.
-                    while ((i < 10) && (_ErrorTexts[i] != null))
+                    while ((i < ErrorQueue.MAXERRORQUEUE) && (_ErrorTexts[i] != null))
                     {
                         objSW.WriteLine(_ErrorTexts[i++]);
                     }

@@ -41,21 +41,21 @@ namespace JaltaVan.Deco.UDCP.Interface
 			clsRESULT.FeatureTexts = FeatureTexts;
 			// The trailing flags mark this result as feature data, matching FeatureTexts set just
 			// above.
-			clsRESULT.Write(0, FeatureCode, true, false);
+			clsRESULT.Write(clsRESULT.SUCCESS, FeatureCode, clsRESULT.FEATURES, clsRESULT.NO_VERSION);
 			UDCPFileIO.ClearBusyFlag();
 			IAutoClean.Schedule();
 		}
 
 		public void OnGetCanisterSize()
 		{
-			clsRESULT.Write(0);
+			clsRESULT.Write(clsRESULT.SUCCESS);
 			UDCPFileIO.ClearBusyFlag();
 			IAutoClean.Schedule();
 		}
 
 		public void OnGetPumpCount(int PumpCount)
 		{
-			clsRESULT.Write(0, PumpCount);
+			clsRESULT.Write(clsRESULT.SUCCESS, PumpCount);
 			UDCPFileIO.ClearBusyFlag();
 			IAutoClean.Schedule();
 		}
@@ -90,7 +90,7 @@ namespace JaltaVan.Deco.UDCP.Interface
 
 		public void OnGetCanisterCount(int CanisterCount)
 		{
-			clsRESULT.Write(0, CanisterCount);
+			clsRESULT.Write(clsRESULT.SUCCESS, CanisterCount);
 			UDCPFileIO.ClearBusyFlag();
 			IAutoClean.Schedule();
 		}
@@ -100,7 +100,7 @@ namespace JaltaVan.Deco.UDCP.Interface
 			clsRESULT.VersionInfo = VersionInfo;
 			// The trailing flags mark this result as version data, matching VersionInfo set just
 			// above.
-			clsRESULT.Write(0, Version, false, true);
+			clsRESULT.Write(clsRESULT.SUCCESS, Version, clsRESULT.NO_FEATURES, clsRESULT.VERSION);
 			UDCPFileIO.ClearBusyFlag();
 			IAutoClean.Schedule();
 		}

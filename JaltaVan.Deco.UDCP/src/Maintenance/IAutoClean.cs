@@ -83,7 +83,7 @@ namespace JaltaVan.Deco.UDCP.Maintenance
                 // WAITING is set before the start, so a short delay cannot set BUSY first.
                 _Status = IAutoClean.enumStatus.WAITING;
                 trdAutoClean.Start(_Delay);
-                Log.Write.Invoke(new LogEntry(2, "AUTOCLEAN", "SCHEDULED", "AutoClean to run in " + _Delay.ToString() + " ms"));
+                Log.Write.Invoke(new LogEntry(LogLevel.Info, "AUTOCLEAN", "SCHEDULED", "AutoClean to run in " + _Delay.ToString() + " ms"));
             }
         }
 
@@ -100,7 +100,7 @@ namespace JaltaVan.Deco.UDCP.Maintenance
             _AbortReady.Reset();
             if (_Status == IAutoClean.enumStatus.WAITING)
             {
-                Log.Write.Invoke(new LogEntry(2, "AUTOCLEAN", "CANCELLED", "AutoClean Cancelled."));
+                Log.Write.Invoke(new LogEntry(LogLevel.Info, "AUTOCLEAN", "CANCELLED", "AutoClean Cancelled."));
                 trdAutoClean.Abort();
                 // Join waits for the timer thread to end before the status returns to SUSPENDED.
                 trdAutoClean.Join();
@@ -111,7 +111,7 @@ namespace JaltaVan.Deco.UDCP.Maintenance
                 // ABORTING must be set before the driver abort, so OnFinish signals _AbortReady
                 // without logging the run as finished.
                 _Status = IAutoClean.enumStatus.ABORTING;
-                Log.Write.Invoke(new LogEntry(2, "AUTOCLEAN", "ABORT", "Aborting AutoClean."));
+                Log.Write.Invoke(new LogEntry(LogLevel.Info, "AUTOCLEAN", "ABORT", "Aborting AutoClean."));
 
                 //Wait before aborting takes place, this is a blocking call
                 UDCP.Driver.AbortAutoClean();
@@ -136,7 +136,7 @@ namespace JaltaVan.Deco.UDCP.Maintenance
             // included.
             _Canisters = ICanisters.GetDirtyCanisters();
             string Can = Log.GetCanistersString(_Canisters);
-            Log.Write.Invoke(new LogEntry(2, "AUTOCLEAN", "START", "Starting AutoClean, Canisters: " + Can));
+            Log.Write.Invoke(new LogEntry(LogLevel.Info, "AUTOCLEAN", "START", "Starting AutoClean, Canisters: " + Can));
             UDCP.Driver.AutoClean();
         }
 
@@ -177,7 +177,7 @@ namespace JaltaVan.Deco.UDCP.Maintenance
             //Mode set by abort method. If a Abort was in progress then signal abort end.
             if (_Status == IAutoClean.enumStatus.ABORTING)
             {
-                Log.Write.Invoke(new LogEntry(2, "AUTOCLEAN", "ABORT", "AutoClean succesfully Aborted" + cans));
+                Log.Write.Invoke(new LogEntry(LogLevel.Info, "AUTOCLEAN", "ABORT", "AutoClean succesfully Aborted" + cans));
                 // Returns without a FINISHED or FAILED entry. Abort sets SUSPENDED after it wakes.
                 _AbortReady.Set();
                 return;
@@ -190,9 +190,9 @@ namespace JaltaVan.Deco.UDCP.Maintenance
             }
 
             if (ResultCode == 0)
-                Log.Write.Invoke(new LogEntry(2, "AUTOCLEAN", "FINISHED", "AutoClean Finished" + cans));
+                Log.Write.Invoke(new LogEntry(LogLevel.Info, "AUTOCLEAN", "FINISHED", "AutoClean Finished" + cans));
             else
-                Log.Write.Invoke(new LogEntry(2, "AUTOCLEAN", "FAILED", "Error during AutoClean" + cans));
+                Log.Write.Invoke(new LogEntry(LogLevel.Info, "AUTOCLEAN", "FAILED", "Error during AutoClean" + cans));
         }
     }
 }
