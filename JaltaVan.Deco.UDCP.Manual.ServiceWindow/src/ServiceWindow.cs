@@ -209,7 +209,7 @@ namespace JaltaVan.Deco.UDCP.Manual.ServiceWindow
             // Setting Value raises ValueChanged while CurrentCanisterCount is still -1, so no rows
             // are added here. The next line must stay after this one, or rows would be added on
             // top of the ones FillCanisterGrid creates.
-            this.numCanisterCount.Value = Convert.ToDecimal(CFGManual.CanisterCount.Value);
+            this.numCanisterCount.Value = CFGManual.CanisterCount.Value;
             this.CurrentCanisterCount = CFGManual.CanisterCount.Value;
             this.numMessageLevel.Value   = CFGManual.MessageLevel.Value;
             this.numPumps.Value          = CFGManual.Pumps.Value;
@@ -270,7 +270,7 @@ namespace JaltaVan.Deco.UDCP.Manual.ServiceWindow
             {
                 Canister can = cans[i];
                 CanistersTable.Rows.Add(
-                    ((int)i + 1),
+                    (i + 1),
                     can.Enabled.Value,
                     can.size_ml.Value,
                     can.min_ml.Value,

@@ -313,7 +313,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 			}
 			else
 			{
-				DispenseMessage = new ManualDispenseColorantMessage(Canister + 1, ((ICanister)UDCPInterface.CanisterConfig[Canister]).Colorant.Value, Instruction);
+				DispenseMessage = new ManualDispenseColorantMessage(Canister + 1, UDCPInterface.CanisterConfig[Canister].Colorant.Value, Instruction);
 			}
 
 			if (UDCP.Callback.SendMessage(DispenseMessage, 3))

@@ -133,7 +133,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 					Log.Write(new LogEntry(LogLevel.Info, "DBG", "GETPERPUMP", "Before PL: " + Volume.ToString()));
 					// Largest pump first takes whole strokes only, leaving the rest for smaller
 					// pumps. Example: volume 7.5, size 2 gives 3 strokes, 1.5 left.
-					Pump[0] = Convert.ToDecimal(Math.Floor(Volume / CFGManual.Pump1Size.Value));
+					Pump[0] = Math.Floor(Volume / CFGManual.Pump1Size.Value);
 					Volume %= CFGManual.Pump1Size.Value;
 
 					Log.Write(new LogEntry(LogLevel.Info, "DBG", "GETPERPUMP", "After PL: " + Volume.ToString() + " PL: " + Pump[0].ToString()));
@@ -144,7 +144,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 					CFGManual.Pump2Size.Value > new decimal(0))
 				{
 					Log.Write(new LogEntry(LogLevel.Info, "DBG", "GETPERPUMP", "Before PM: " + Volume.ToString()));
-					Pump[1] = Convert.ToDecimal(Math.Floor(Volume / CFGManual.Pump2Size.Value));
+					Pump[1] = Math.Floor(Volume / CFGManual.Pump2Size.Value);
 					Volume %= CFGManual.Pump2Size.Value;
 
 					Log.Write(new LogEntry(LogLevel.Info, "DBG", "GETPERPUMP", "After PM: " + Volume.ToString() + " PM: " + Pump[1].ToString()));

@@ -65,7 +65,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
         {
             get
             {
-                return (int)CFGManual.CanisterCount.Value;
+                return CFGManual.CanisterCount.Value;
             }
         }
 
@@ -178,7 +178,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
                 CFGManual.CanisterCount.Sync = false;
                 CFGManual.MessageLevel.Sync = false;
                 // Applied right after MessageLevel is marked for reload, so the new level is used.
-                UDCP.SetMessageLevel((int)CFGManual.MessageLevel.Value);
+                UDCP.SetMessageLevel(CFGManual.MessageLevel.Value);
                 CFGManual.Pumps.Sync = false;
                 CFGManual.MRDNotation.Sync = false;
                 CFGManual.Pump1Char.Sync = false;
@@ -206,12 +206,12 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
                 // the service tool are covered.
                 for (int n = 0; n < CFGManual.CanisterCount.Value; n++)
                 {
-                    ((ICanister)_CanisterConfig[n]).Enabled.Sync = false;
-                    ((ICanister)_CanisterConfig[n]).size_ml.Sync = false;
-                    ((ICanister)_CanisterConfig[n]).min_ml.Sync = false;
-                    ((ICanister)_CanisterConfig[n]).warn_ml.Sync = false;
-                    ((ICanister)_CanisterConfig[n]).ml.Sync = false;
-                    ((ICanister)_CanisterConfig[n]).Colorant.Sync = false;
+                    _CanisterConfig[n].Enabled.Sync = false;
+                    _CanisterConfig[n].size_ml.Sync = false;
+                    _CanisterConfig[n].min_ml.Sync = false;
+                    _CanisterConfig[n].warn_ml.Sync = false;
+                    _CanisterConfig[n].ml.Sync = false;
+                    _CanisterConfig[n].Colorant.Sync = false;
                 }
 
                 resultCode = (int)UDCPResult.E_OK;

@@ -158,11 +158,9 @@ namespace JaltaVan.Deco.UDCP.Config
         /// <param name="subKey">Root driver key name; this base key is the bases used for sub keys.</param>
         private static object Read(String KeyName, string subKey)
         {
-	        RegistryKey rk = RegistryBaseKey;
-
 	        // The key is opened read-only and null is returned when it does not exist; reads never
 	        // create the key.
-	        RegistryKey sk1 = rk.OpenSubKey(subKey);
+	        RegistryKey sk1 = RegistryBaseKey.OpenSubKey(subKey);
 	        if (sk1 == null) return null;
 
 	        try
@@ -204,14 +202,13 @@ namespace JaltaVan.Deco.UDCP.Config
         /// <param name="Value">Data to write to the registry; only data types double, decimal, bool, int and strings or array of strings types are allowed.</param>
         private static bool Write(String KeyName, string subKey, object Value)
         {
-	        RegistryKey rk = RegistryBaseKey;
 	        RegistryKey sk1 = null;
 	        
 	        try
 	        {
 		        // CreateSubKey opens the key if it exists and creates it otherwise, and returns it
 		        // writable; without write rights it throws, and false is returned below.
-		        sk1 = rk.CreateSubKey(subKey);
+		        sk1 = RegistryBaseKey.CreateSubKey(subKey);
 		        switch (Value.GetType().FullName)
 		        {
 
@@ -272,9 +269,7 @@ namespace JaltaVan.Deco.UDCP.Config
         {
 	        if (Value.GetType().FullName == "System.String[]")
 	        {
-		        string[] ValueArr = (string[])Value;
-		        string valueString = String.Join(", ", ValueArr);
-		        return valueString;
+		        return String.Join(", ", (string[])Value);
 	        }
 	        else
 		        return Value.ToString();

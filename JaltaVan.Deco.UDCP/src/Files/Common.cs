@@ -108,11 +108,10 @@ namespace JaltaVan.Deco.UDCP.Files
 			{
 				return false;
 			}
-			int iier;
-			String xx = ObjectToTest.ToString().Trim();
+			int result;
 			// Uses the current culture and the default integer style; decimals such as "1.5" are
 			// rejected.
-			return Int32.TryParse(xx, out iier);
+			return Int32.TryParse(ObjectToTest.ToString().Trim(), out result);
 		} //IsInteger
 	} //Common
 } //Files

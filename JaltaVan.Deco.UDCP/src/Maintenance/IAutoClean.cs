@@ -169,7 +169,7 @@ namespace JaltaVan.Deco.UDCP.Maintenance
                     if (cans != "")
                         cans = cans + ",";
 
-                    cans = cans + ((int)(i + 1)).ToString();
+                    cans = cans + (i + 1).ToString();
                 }
             }
             cans = ", Cleaned canisters: " + cans;
