@@ -195,9 +195,9 @@ namespace JaltaVan.Deco.UDCP.Manual.ServiceWindow
         {
             // OnScreen returns top first, then left. Width and height are applied without that
             // adjustment.
-            int[] TL = JaltaVan.Deco.UDCP.Components.WindowLocator.OnScreen(this.ServiceWindowTop.Value, this.ServiceWindowLeft.Value);
-            this.Top = TL[0];
-            this.Left = TL[1];
+            int[] TopLeft = JaltaVan.Deco.UDCP.Components.WindowLocator.OnScreen(this.ServiceWindowTop.Value, this.ServiceWindowLeft.Value);
+            this.Top = TopLeft[0];
+            this.Left = TopLeft[1];
             this.Width = this.ServiceWindowWidth.Value;
             this.Height = this.ServiceWindowHeight.Value;
 

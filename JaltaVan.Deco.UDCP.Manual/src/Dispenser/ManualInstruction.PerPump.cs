@@ -17,20 +17,20 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 
 			int i;
 
-			decimal[] Temp;
+			decimal[] Pump;
 			string[] Instructions = new string[3];
 
-			Temp = GetLocalUnit(ShotAmount);     //output in pump strokes
+			Pump = GetLocalUnit(ShotAmount);     //output in pump strokes
 
 			if (CFGManual.ShowStrokes.Value == false)
 			{
-				Temp = ConvertToVolumes(Temp);
+				Pump = ConvertToVolumes(Pump);
 			}
 
 			for (i = 0; i < 3; i++)
 			{
 				String Instruction = string.Empty;
-				if (Temp[i] > 0)
+				if (Pump[i] > 0)
 				{
 					switch (i)
 					{
@@ -47,11 +47,11 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 
 					if (CFGManual.MRDNotation.Value == (int)CFGManual.MRDNotationType.Postfix)
 					{
-						Instruction = Culture.Decimal2OSCultureRound(Temp[i]) + " " + Instruction;
+						Instruction = Culture.Decimal2OSCultureRound(Pump[i]) + " " + Instruction;
 					}
 					else
 					{
-						Instruction += " " + Culture.Decimal2OSCultureRound(Temp[i]);
+						Instruction += " " + Culture.Decimal2OSCultureRound(Pump[i]);
 					}
 				}
 				Instructions[i] = Instruction;

@@ -160,21 +160,21 @@ namespace JaltaVan.Deco.UDCP.Config
         {
 	        // The key is opened read-only and null is returned when it does not exist; reads never
 	        // create the key.
-	        RegistryKey sk1 = RegistryBaseKey.OpenSubKey(subKey);
-	        if (sk1 == null) return null;
+	        RegistryKey key = RegistryBaseKey.OpenSubKey(subKey);
+	        if (key == null) return null;
 
 	        try
 	        {
 		        // Names are matched without regard to case, the same way the registry matches
 		        // them, so the value is found whatever its stored casing.
-		        foreach (string name in sk1.GetValueNames())
+		        foreach (string name in key.GetValueNames())
 			        if (name.ToUpper() == KeyName.ToUpper())
 			        {
-				        switch (sk1.GetValueKind(KeyName))
+				        switch (key.GetValueKind(KeyName))
 				        {
-					        case RegistryValueKind.String: return (string)sk1.GetValue(KeyName);
-					        case RegistryValueKind.DWord: return (int)sk1.GetValue(KeyName);
-					        case RegistryValueKind.MultiString: return (string[])sk1.GetValue(KeyName);
+					        case RegistryValueKind.String: return (string)key.GetValue(KeyName);
+					        case RegistryValueKind.DWord: return (int)key.GetValue(KeyName);
+					        case RegistryValueKind.MultiString: return (string[])key.GetValue(KeyName);
 					        // Kinds other than String, DWord and MultiString, such as QWord or
 					        // Binary, are treated as absent.
 					        default: return null;
@@ -190,7 +190,7 @@ namespace JaltaVan.Deco.UDCP.Config
 	        finally
 	        {
 		        // Closed after each use, so other processes see the value and this one sees theirs.
-		        sk1.Close();
+		        key.Close();
 	        }
         }
 
@@ -202,13 +202,13 @@ namespace JaltaVan.Deco.UDCP.Config
         /// <param name="Value">Data to write to the registry; only data types double, decimal, bool, int and strings or array of strings types are allowed.</param>
         private static bool Write(String KeyName, string subKey, object Value)
         {
-	        RegistryKey sk1 = null;
+	        RegistryKey key = null;
 	        
 	        try
 	        {
 		        // CreateSubKey opens the key if it exists and creates it otherwise, and returns it
 		        // writable; without write rights it throws, and false is returned below.
-		        sk1 = RegistryBaseKey.CreateSubKey(subKey);
+		        key = RegistryBaseKey.CreateSubKey(subKey);
 		        switch (Value.GetType().FullName)
 		        {
 
@@ -217,29 +217,29 @@ namespace JaltaVan.Deco.UDCP.Config
 			        case "System.Double":
 			        case "System.Decimal":
 			        {
-				        sk1.SetValue(KeyName, Value.ToString(), RegistryValueKind.String);
+				        key.SetValue(KeyName, Value.ToString(), RegistryValueKind.String);
 				        break;
 			        }
 			        case "System.Int32":
 			        {
-				        sk1.SetValue(KeyName, Value, RegistryValueKind.DWord);
+				        key.SetValue(KeyName, Value, RegistryValueKind.DWord);
 				        break;
 			        }
 			        case "System.String":
 			        {
-				        sk1.SetValue(KeyName, Value, RegistryValueKind.String);
+				        key.SetValue(KeyName, Value, RegistryValueKind.String);
 				        break;
 			        }
 			        // Booleans are stored as DWord 1 or 0, so on reading they come back as int and
 			        // must be converted by the caller.
 			        case "System.Boolean":
 			        {
-				        if ((bool)Value) sk1.SetValue(KeyName, 1, RegistryValueKind.DWord); else sk1.SetValue(KeyName, 0, RegistryValueKind.DWord);
+				        if ((bool)Value) key.SetValue(KeyName, 1, RegistryValueKind.DWord); else key.SetValue(KeyName, 0, RegistryValueKind.DWord);
 				        break;
 			        }
 			        case "System.String[]":
 			        {
-				        sk1.SetValue(KeyName, Value, RegistryValueKind.MultiString);
+				        key.SetValue(KeyName, Value, RegistryValueKind.MultiString);
 				        break;
 			        }
 			        // Unsupported types are not written and false is returned; nothing is logged
@@ -259,7 +259,7 @@ namespace JaltaVan.Deco.UDCP.Config
 	        finally
 	        {
 		        // Closed after each use, so other processes see the value and this one sees theirs.
-		        if (sk1 != null) sk1.Close();
+		        if (key != null) key.Close();
 	        }
         }
         /// <summary>

@@ -122,13 +122,13 @@ namespace JaltaVan.Deco.UDCP.Config
 
             _dtTranslations = new DataTable("Translations");
 
-            DataColumn bookIDColumn = new DataColumn("TransID", Type.GetType("System.Int64"));
-            bookIDColumn.AllowDBNull = false;
+            DataColumn transIDColumn = new DataColumn("TransID", Type.GetType("System.Int64"));
+            transIDColumn.AllowDBNull = false;
 
-            DataColumn bookTitleColumn = new DataColumn("Default", Type.GetType("System.String"));
-            bookTitleColumn.AllowDBNull = true;
+            DataColumn defaultColumn = new DataColumn("Default", Type.GetType("System.String"));
+            defaultColumn.AllowDBNull = true;
 
-            _dtTranslations.Columns.AddRange(new DataColumn[] { bookIDColumn, bookTitleColumn });
+            _dtTranslations.Columns.AddRange(new DataColumn[] { transIDColumn, defaultColumn });
 
             _dtsTranslation.Tables.Add(_dtTranslations);
         }
@@ -150,9 +150,9 @@ namespace JaltaVan.Deco.UDCP.Config
 			dr["LangName"] = Language;
 			_dtLanguages.Rows.Add(dr);
 
-            DataColumn bookTitleColumn = new DataColumn(Language, Type.GetType("System.String"));
-            bookTitleColumn.AllowDBNull = true;
-			_dtTranslations.Columns.Add(bookTitleColumn);
+            DataColumn languageColumn = new DataColumn(Language, Type.GetType("System.String"));
+            languageColumn.AllowDBNull = true;
+			_dtTranslations.Columns.Add(languageColumn);
 
             // A new language starts as a copy of the Default texts, so nothing shows empty until
             // it is translated.

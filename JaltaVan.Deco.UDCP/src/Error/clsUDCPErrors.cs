@@ -47,24 +47,24 @@ namespace JaltaVan.Deco.UDCP.Error
 		internal static string[] GetErrors()
 		{
 			IEnumerator ieErrorQueue;
-			String[] SA;
+			String[] ErrorTexts;
 			int i=0;
 
 			lock (thisLock)
 			{
 				ieErrorQueue = _ErrorQueue.GetEnumerator();
 				// Always 10 slots; those past the queued count stay null.
-				SA = new String[MAXERRORQUEUE];
+				ErrorTexts = new String[MAXERRORQUEUE];
 
 				while (ieErrorQueue.MoveNext())
 				{
 					// i is incremented before the text is built, so the first entry reads
 					// "Error1".
-					SA[i++] = ("Error" + i.ToString() + " = " + ((ErrorStruct)ieErrorQueue.Current).Time + ": " + ((ErrorStruct)ieErrorQueue.Current).Text);
+					ErrorTexts[i++] = ("Error" + i.ToString() + " = " + ((ErrorStruct)ieErrorQueue.Current).Time + ": " + ((ErrorStruct)ieErrorQueue.Current).Text);
 
 				}
 			}
-			return SA;
+			return ErrorTexts;
 		}
 
 	}

@@ -23,18 +23,18 @@ namespace JaltaVan.Deco.UDCP.Files
 		{
 			// Tracks whether the scan is inside a qualified section, where delimiters are not
 			// treated as separators.
-			bool inQualforcommas = false;
+			bool inQualifier = false;
 			int offset = 0;
 			string current;
 
 			// A doubled qualifier is an escaped qualifier: it is replaced by this marker before
 			// scanning and restored as a single qualifier in each item.
-			string QQ = "^qwerty^";
+			string escapedQualifier = "^qwerty^";
 
 			ArrayList results = new ArrayList();
 
 			// Qualifier must not be null here, even though the loop below checks for null.
-			expression = expression.Replace(qualifier + qualifier, QQ);
+			expression = expression.Replace(qualifier + qualifier, escapedQualifier);
 
 			// A delimiter at the very end ends the last item; the check after the loop then adds
 			// no trailing empty item.
@@ -42,13 +42,13 @@ namespace JaltaVan.Deco.UDCP.Files
 			{
 				if (((qualifier != null)) & (String.Compare(expression.Substring(i, qualifier.Length), qualifier, ignoreCase) == 0))
 				{
-					inQualforcommas = !inQualforcommas;
+					inQualifier = !inQualifier;
 				}
-				else if (!inQualforcommas & ((delimiter != null)) & (String.Compare(expression.Substring(i, delimiter.Length), delimiter, ignoreCase) == 0))
+				else if (!inQualifier & ((delimiter != null)) & (String.Compare(expression.Substring(i, delimiter.Length), delimiter, ignoreCase) == 0))
 				{
 					current = expression.Substring(offset, i - offset);
 					current = current.Replace(qualifier, "");
-					current = current.Replace(QQ, qualifier);
+					current = current.Replace(escapedQualifier, qualifier);
 					results.Add(current);
 					// Advances by one character, so delimiters longer than one character leave
 					// their remaining characters in the next item.
@@ -62,7 +62,7 @@ namespace JaltaVan.Deco.UDCP.Files
 			{
 				current = expression.Substring(offset, expression.Length - offset);
 				current = current.Replace(qualifier, "");
-				current = current.Replace(QQ, qualifier);
+				current = current.Replace(escapedQualifier, qualifier);
 				results.Add(current);
 			}
 

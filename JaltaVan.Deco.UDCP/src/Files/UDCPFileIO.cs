@@ -178,7 +178,7 @@ namespace JaltaVan.Deco.UDCP.Files
 		{
 			// Names are lowercased and strFiles holds lowercase names, so matching ignores case.
 			string s = Path.GetFileName(FullPath).ToLower();
-			bool isNewFile = false;
+			bool isUnknownFile = false;
 
 			switch (GetUDCPFileEnum(s))
 			{
@@ -214,11 +214,11 @@ namespace JaltaVan.Deco.UDCP.Files
 					break;
 
 				case enumFiles.UNKNOWN:
-					isNewFile = true;
+					isUnknownFile = true;
 					break;
 			}
 
-			if (isNewFile)
+			if (isUnknownFile)
 				Log.Write(new LogEntry(5, "UDCP", "UNSUPPORTED FILE CREATED", "File: " + FullPath));
 		}
 
@@ -302,12 +302,12 @@ namespace JaltaVan.Deco.UDCP.Files
 		private static void HandleDeleteFile(string FullPath)
 		{
 			string s = Path.GetFileName(FullPath).ToLower();
-			bool isNewFile = false;
+			bool isUnknownFile = false;
 
 			switch (GetUDCPFileEnum(s))
 			{
 				case enumFiles.UNKNOWN:
-					isNewFile = true;
+					isUnknownFile = true;
 					break;
 
 				case enumFiles.MSG_SIG:
@@ -315,7 +315,7 @@ namespace JaltaVan.Deco.UDCP.Files
 					break;
 			}
 
-			if (isNewFile)
+			if (isUnknownFile)
 				Log.Write(new LogEntry(5, "UDCP", "UNSUPPORTED FILE DELETED", "File: " + FullPath));
 		}
 

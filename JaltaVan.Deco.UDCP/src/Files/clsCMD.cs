@@ -1149,17 +1149,17 @@ _DispenseCount++;
 		}
 
 		/// <summary>
-		/// Fills _Canisters from 1-based canister numbers starting at pmt[2]. A single 0 selects
+		/// Fills _Canisters from 1-based canister numbers starting at Param[2]. A single 0 selects
 		/// every enabled canister with no level check. Otherwise each canister must be in range,
 		/// enabled, not listed twice and, when PurgeAmount is above zero, keep at least its minimum
 		/// after the purge. Leaves _Canister at -1.
 		/// </summary>
-		private bool ParseCanisterList(string[] pmt, int Params, decimal PurgeAmount, out int Result)
+		private bool ParseCanisterList(string[] Param, int ParamCount, decimal PurgeAmount, out int Result)
 		{
 			Result = clsRESULT.SUCCESS;
 			bool Success = false;
 
-			if (Params == 2 && Common.IsInteger(pmt[2]) && Convert.ToInt32(pmt[2]) == 0)
+			if (ParamCount == 2 && Common.IsInteger(Param[2]) && Convert.ToInt32(Param[2]) == 0)
 			{
 				// All canisters are emptied
 				_Canister = 0;
@@ -1175,16 +1175,16 @@ _DispenseCount++;
 				{
 					_Canisters[i] = false;
 				}
-				Success = Params >= 2;
-				for (int i = 2; i <= Params && Success != false; i++)
+				Success = ParamCount >= 2;
+				for (int i = 2; i <= ParamCount && Success != false; i++)
 				{
-					if (!(Success = Common.IsInteger(pmt[i])))
+					if (!(Success = Common.IsInteger(Param[i])))
 					{
 						Result = clsRESULT.PARAMETER_OUT_OF_RANGE;
 					}
 					else
 					{
-						_Canister = Convert.ToInt32(pmt[i]);
+						_Canister = Convert.ToInt32(Param[i]);
 						if (!(Success = _Canister > 0 && _Canister <= Driver.CanisterCount))
 						{
 							Result = clsRESULT.PARAMETER_OUT_OF_RANGE;
@@ -1225,11 +1225,11 @@ _DispenseCount++;
 		}	
 
 		/// <summary>
-		/// Marks every canister matching each colorant name from pmt[2] on. The same canister
+		/// Marks every canister matching each colorant name from Param[2] on. The same canister
 		/// matched by two names is reported as OVERDOSE. With no names, the result is success with
 		/// no canister marked.
 		/// </summary>
-		private bool ParseColorantList(string[] pmt, int Params, decimal PurgeAmount, out int Result)
+		private bool ParseColorantList(string[] Param, int ParamCount, decimal PurgeAmount, out int Result)
 		{
 			Result = clsRESULT.SUCCESS;
 			bool Success = true;
@@ -1239,16 +1239,16 @@ _DispenseCount++;
 			{
 				_Canisters[i] = false;
 			}
-			for (int i = 2; i <= Params && Success != false; i++)
+			for (int i = 2; i <= ParamCount && Success != false; i++)
 			{
-				_Canister = Config.ICanisters.FindColorant(pmt[i], PurgeAmount);
+				_Canister = Config.ICanisters.FindColorant(Param[i], PurgeAmount);
 				if (!(Success = _Canister >= 0 && _Canister <= Driver.CanisterCount))
 				{
 					Result = clsRESULT.PARAMETER_OUT_OF_RANGE;
 				}
 				else
 				{
-					Cols = Config.ICanisters.FindColorants(pmt[i], PurgeAmount);
+					Cols = Config.ICanisters.FindColorants(Param[i], PurgeAmount);
 					for (int Can = 0; Can < Driver.CanisterCount && Success; Can++)
 					{
 						// Non-short-circuit OR so both flags are always read; the loop stops at the
