@@ -15,7 +15,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Common
         {
             // Always adds 100 canisters, and each constructor call appends 100 more to the shared
             // list.
-            for (int i = 0; i < 100; ++i)
+            for (int i = 0; i < Config.ICanisters.MAXCANISTERS; ++i)
             {
                 Config.ICanisters.CanisterList.Add(new Canister(i));
             }

@@ -184,7 +184,7 @@ namespace JaltaVan.Deco.UDCP.Manual.ServiceWindow
 
             // This raises the designer's canister limit to 100. Rows are added one per step in
             // ValueChanged.
-            this.numCanisterCount.Maximum = 100;
+            this.numCanisterCount.Maximum = ICanisters.MAXCANISTERS;
         }
 
         /// <summary>

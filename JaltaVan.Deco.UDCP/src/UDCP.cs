@@ -26,7 +26,7 @@ namespace JaltaVan.Deco.UDCP
 			// 1000000 characters, level 3.
 			string logFile = (string)RegistryIO.ReadDriverKeyNoLogging("LogFile", Path.Combine(Application.StartupPath, "udcpdriver.log"));
 			int logSize = (int)RegistryIO.ReadDriverKeyNoLogging("LogSize", 1000000);
-			int logLevel = (int)RegistryIO.ReadDriverKeyNoLogging("LogLevel", 3);
+			int logLevel = (int)RegistryIO.ReadDriverKeyNoLogging("LogLevel", LogLevel.Low);
 
 			// Any failure inside CreateLog surfaces here only as this generic exception.
 			if (!Log.CreateLog(logFile, logLevel, logSize)) throw new Exception("Error Opening Log.");

@@ -98,7 +98,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 			{
 				// Abort and confirm arriving outside a dialog are consumed here and ignored; only
 				// a command starts work.
-				switch (GetEvent(-1))
+				switch (GetEvent(Timeout.Infinite))
 				{
 					case SyncEvents.COMMAND:
 
@@ -433,6 +433,6 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 		#endregion --- Private Functions ---
 
 		/// <summary>The Reply timeout is the maximum time given to the user to read a message (set to infinite)</summary>
-		private static int ReplyTimeout = -1;
+		private static int ReplyTimeout = Timeout.Infinite;
 	} //Dispenser class
 } //namespace

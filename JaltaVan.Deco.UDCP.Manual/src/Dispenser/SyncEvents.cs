@@ -32,10 +32,10 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 
 			// Configure eventarray (index zero is waitqueue)
 			_eventArray = new WaitHandle[4];
-			_eventArray[0] = _exitThreadEvent;
-			_eventArray[1] = _Command;
-			_eventArray[2] = _Abort;
-			_eventArray[3] = _Confirm;
+			_eventArray[EXIT_THREAD] = _exitThreadEvent;
+			_eventArray[COMMAND] = _Command;
+			_eventArray[ABORT] = _Abort;
+			_eventArray[CONFIRM] = _Confirm;
 		}
 
 		#endregion --- Constructor ---

@@ -14,8 +14,8 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 {
     internal enum extDlgCode
     {
-        PLACE_CAN1 = 0x28,
-        PLACE_CAN2 = 0x29,
+        PLACE_CAN1 = 40,
+        PLACE_CAN2 = 41,
         DISPENSE_MANUAL_CANISTER = 352,
         DISPENSE_MANUAL_COLORANT = 354,
         MANUAL_PURGE = 360,

@@ -48,7 +48,7 @@ namespace JaltaVan.Deco.UDCP.Files
         /// </summary>
         internal static void SetToDefault()
         {
-            _ResultCode = 0;
+            _ResultCode = SUCCESS;
             // NO_OUTPUT (-1) makes Write leave out the Output line.
             _Output = clsRESULT.NO_OUTPUT;
             _WriteFeatures = clsRESULT.NO_FEATURES;
@@ -94,7 +94,7 @@ namespace JaltaVan.Deco.UDCP.Files
         {
             // A nonzero result is pushed before GetErrors is called below, so it appears in the
             // Errorlog section.
-            if (_ResultCode == 0)
+            if (_ResultCode == SUCCESS)
                 Log.Write.Invoke(new LogEntry(LogLevel.Info, "COMMAND", "FINISHED", UDCP.Callback.CMD.Command.ToString()));
             else
                 ErrorQueue.Push(_ResultCode);

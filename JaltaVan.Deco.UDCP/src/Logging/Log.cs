@@ -9,7 +9,7 @@ namespace JaltaVan.Deco.UDCP.Logging
 	public static class Log
 	{
 		private static object thisLock = null;
-		private static int _level = 3;
+		private static int _level = LogLevel.Low;
 		private static StreamWriter _traceFile = null;
 		private static string _logFile = null;
 		private static long LogSize = 0;

@@ -149,7 +149,7 @@ namespace JaltaVan.Deco.UDCP.Maintenance
         ///<param name="Cleaned"> A passed list of enabled and cleaned canisters</param>
         internal static void OnFinish(int ResultCode, Boolean[] Cleaned)
         {
-            if (ResultCode != 0)
+            if (ResultCode != (int)UDCPResult.E_OK)
                 ErrorQueue.Push(ResultCode);
 
             // Reset dirtyflag for all canisters that are selected for cleaning
@@ -189,7 +189,7 @@ namespace JaltaVan.Deco.UDCP.Maintenance
                 _AbortReady.Set();
             }
 
-            if (ResultCode == 0)
+            if (ResultCode == (int)UDCPResult.E_OK)
                 Log.Write.Invoke(new LogEntry(LogLevel.Info, "AUTOCLEAN", "FINISHED", "AutoClean Finished" + cans));
             else
                 Log.Write.Invoke(new LogEntry(LogLevel.Info, "AUTOCLEAN", "FAILED", "Error during AutoClean" + cans));
