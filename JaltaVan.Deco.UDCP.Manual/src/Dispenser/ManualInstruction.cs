@@ -124,11 +124,11 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 
 			Volume = ShotsToLocalUnit(ShotAmount);
 
-			if (Volume > new decimal(0))
+			if (Volume > 0)
 			{
 				//Pump 1
 				if (CFGManual.Pumps.Value == 3 &&
-					CFGManual.Pump1Size.Value > new decimal(0))
+					CFGManual.Pump1Size.Value > 0)
 				{
 					Log.Write(new LogEntry(LogLevel.Info, "DBG", "GETPERPUMP", "Before PL: " + Volume.ToString()));
 					// Largest pump first takes whole strokes only, leaving the rest for smaller
@@ -141,7 +141,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 
 				//Pump 2
 				if (CFGManual.Pumps.Value >= 2 &&
-					CFGManual.Pump2Size.Value > new decimal(0))
+					CFGManual.Pump2Size.Value > 0)
 				{
 					Log.Write(new LogEntry(LogLevel.Info, "DBG", "GETPERPUMP", "Before PM: " + Volume.ToString()));
 					Pump[1] = Math.Floor(Volume / CFGManual.Pump2Size.Value);
@@ -151,7 +151,7 @@ namespace JaltaVan.Deco.UDCP.Manual.Dispenser
 				}
 
 				//Pump 3
-				if (CFGManual.Pump3Size.Value > new decimal(0))
+				if (CFGManual.Pump3Size.Value > 0)
 				{
 					Log.Write(new LogEntry(LogLevel.Info, "DBG", "GETPERPUMP", "Before PS: " + Volume.ToString()));
 					Log.Write(new LogEntry(LogLevel.Info, "DBG", "GETPERPUMP", "Before PS (size): " + CFGManual.Pump3Size.Value.ToString()));

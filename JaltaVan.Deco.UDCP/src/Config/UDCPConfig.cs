@@ -155,7 +155,7 @@ namespace JaltaVan.Deco.UDCP.Config
                     // process with that name exists.
                     bool running = GetProcessesByName(filename).GetUpperBound(0) >= 0;
 					if (!running)
-                        Log.Write(new LogEntry(LogLevel.Low, "CONFIG", "INFO", $"Server application is not running."));
+                        Log.Write(new LogEntry(LogLevel.Low, "CONFIG", "INFO", "Server application is not running."));
 					return running;
 				}
 				else
